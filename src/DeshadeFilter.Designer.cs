@@ -5,7 +5,6 @@ namespace menu
     using System.IO;
     using System.Windows.Forms;
     using TIS.Imaging;
-    using WMPLib;
 
     public class DeshadeFilter : TIS.Imaging.FrameFilterImpl
         {

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Collections.Generic;
 using TIS.Imaging;
-using mikroHelfer;
 using mli_files;
 
 namespace menu

@@ -9,7 +9,6 @@ using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.Devices;
 using TIS.Imaging;
 using TIS.Imaging.VCDHelpers;
-using WMPLib;
 
 namespace menu
 { 
@@ -130,6 +129,7 @@ public partial class Form1 : Form
             // they are torn down.
             if (MeasureDisplay != null)
                 MeasureDisplay.Visible = false;
+            saveConfiguration();
             int i = 0;
             // Close is expected to remove the child from MdiChildren; i never changes, so the loop
             // ends only when the array is empty.

@@ -10,7 +10,6 @@ using System.Threading;
 using System.Windows.Forms;
 using menu;
 using TIS.Imaging;
-using WMPLib;
 using Microsoft.VisualBasic;
 using System.Reflection;
 using Point = System.Drawing.Point;

@@ -9,7 +9,6 @@ using System.Diagnostics;
 using Microsoft.Win32;
 using System.Windows;
 using System.Drawing.Imaging;
-using WMPLib;
 using System.Linq;
 
 namespace menu

@@ -4,18 +4,14 @@ using menu;
 using System.Collections;
 using TIS.Imaging;
 using System.IO;
-using AviFile;
-using Atik;
 using System.Globalization;
 using System.Threading;
 using System.Collections.Generic;
-using DirectShowLib;
 using System.Linq;
 using System.Runtime.InteropServices;
 using Microsoft.VisualBasic.ApplicationServices;
 using System.Runtime.InteropServices.ComTypes;
 using Microsoft.VisualBasic;
-using AxWMPLib;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 

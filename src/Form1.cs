@@ -7,7 +7,6 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Microsoft.VisualBasic.Devices;
 using TIS.Imaging;
-using WMPLib;
 
 namespace menu
 {
