@@ -21,6 +21,12 @@ namespace menu
         {
             this.InitializeComponent();
             this.MDSP = dsp;
+            if (dsp != null && dsp.MainWnd != null && dsp.MainWnd.useEnglish)
+            {
+                this.Text = "Button size";
+                this.lblSize.Text = "Size of the buttons (pixels):";
+                this.btnCancel.Text = "Cancel";
+            }
             this.newSize = Math.Max((int)this.nudSize.Minimum, Math.Min((int)this.nudSize.Maximum, btnSize));
             this.tbrSize.Value = this.newSize;
             this.nudSize.Value = this.newSize;

@@ -16,6 +16,11 @@ namespace menu
         public ControlVideo(Form1 mainWnd)
         {
             this.InitializeComponent();
+            if (mli_files.Distance.isEnglish)
+            {
+                this.lblAufnahme.Text = "● Recording video";
+                this.btnStop.Text = "Stop";
+            }
             this.MainWnd = mainWnd;
             this.started = DateTime.Now;
             this.stopping = false;

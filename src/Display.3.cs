@@ -18,124 +18,88 @@ namespace menu
         // Start: die Form wurde geladen
         private void Display_Load(object sender, EventArgs e)
         {
-            try
-            {
-                // Zoom-Menü folgt der Zoom-Combobox des Hauptfensters
-                MainWnd.cbxzoom.SelectedIndexChanged -= this.syncZoomMenu;
-                MainWnd.cbxzoom.SelectedIndexChanged += this.syncZoomMenu;
-                syncZoomMenu(null, EventArgs.Empty);
-                hookMeasureMouse();
-                this.icImagingControl2.LocationChanged += new System.EventHandler(this.IC_LocationChanged);
-                setCheckedValue(-1);
-                setLineWidthChecks();
-                layoutPanels();
-                positionImagingControl();
-            }
-            catch { }
+            // Zoom-Menü folgt der Zoom-Combobox des Hauptfensters
+            MainWnd.cbxzoom.SelectedIndexChanged -= this.syncZoomMenu;
+            MainWnd.cbxzoom.SelectedIndexChanged += this.syncZoomMenu;
+            syncZoomMenu(null, EventArgs.Empty);
+            hookMeasureMouse();
+            this.icImagingControl2.LocationChanged += new System.EventHandler(this.IC_LocationChanged);
+            setCheckedValue(-1);
+            setLineWidthChecks();
+            layoutPanels();
+            positionImagingControl();
         }
 
         private void Display_Shown(object sender, EventArgs e)
         {
-            try
-            {
-                layoutPanels();
-                positionImagingControl();
-                setButtonSize(MainWnd.btnSize);
-            }
-            catch { }
+            layoutPanels();
+            positionImagingControl();
+            setButtonSize(MainWnd.btnSize);
         }
 
         private void Display_Resize(object sender, EventArgs e)
         {
-            try
-            {
-                layoutPanels();
-                positionImagingControl();
-                refreshRulers();
-            }
-            catch { }
+            layoutPanels();
+            positionImagingControl();
+            refreshRulers();
         }
 
         // Activated: diese Anzeige wird die aktive des Hauptfensters
         private void Display_Enter(object sender, EventArgs e)
         {
-            try
-            {
-                if (MainWnd == null || IsDisposed)
-                    return;
-                if (MainWnd.MeasureDisplay != this)
-                    MainWnd.MeasureDisplay = this;
-                if (MainWnd.icImagingControl1 != icImagingControl2 && icImagingControl2.DeviceValid)
-                    MainWnd.icImagingControl1 = icImagingControl2;
-            }
-            catch { }
+            if (MainWnd == null || IsDisposed)
+                return;
+            if (MainWnd.MeasureDisplay != this)
+                MainWnd.MeasureDisplay = this;
+            if (MainWnd.icImagingControl1 != icImagingControl2 && icImagingControl2.DeviceValid)
+                MainWnd.icImagingControl1 = icImagingControl2;
         }
 
         // die Markierungen der Lineale gehören nur zum aktiven Fenster
         private void Display_Deactivate(object sender, EventArgs e)
         {
-            try
-            {
-                removeRulerMarks();
-            }
-            catch { }
+            removeRulerMarks();
         }
 
         private void Display_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Das Schließen wird nie abgebrochen: Form1_FormClosing schließt alle Kinder in einer Schleife.
-            try
-            {
-                if (delayStart != null) delayStart.Enabled = false;
-                if (jpegLoader != null) jpegLoader.Enabled = false;
-                if (switchOffImagingcontrol != null) switchOffImagingcontrol.Enabled = false;
-                if (MainWnd != null)
-                    MainWnd.cbxzoom.SelectedIndexChanged -= this.syncZoomMenu;
-            }
-            catch { }
+            if (delayStart != null) delayStart.Enabled = false;
+            if (jpegLoader != null) jpegLoader.Enabled = false;
+            if (switchOffImagingcontrol != null) switchOffImagingcontrol.Enabled = false;
+            if (MainWnd != null)
+                MainWnd.cbxzoom.SelectedIndexChanged -= this.syncZoomMenu;
 
-            try
+            if (runTimeAnnot != null)
             {
-                if (runTimeAnnot != null)
-                {
-                    runTimeAnnot.releaseGraphics();
-                    runTimeAnnot.switchOff();
-                    runTimeAnnot = null;
-                }
+                runTimeAnnot.releaseGraphics();
+                runTimeAnnot.switchOff();
+                runTimeAnnot = null;
             }
-            catch { }
 
-            try
-            {
-                if (icImagingControl2.LiveVideoRunning)
-                    icImagingControl2.ICLiveStop();
-            }
-            catch { }
+            if (icImagingControl2.LiveVideoRunning)
+                icImagingControl2.ICLiveStop();
         }
 
         private void Display_FormClosed(object sender, FormClosedEventArgs e)
         {
-            try
+            if (MainWnd == null)
+                return;
+            if (DeviceIdentifier != null && MainWnd.UsedDevices != null && MainWnd.UsedDevices.Contains(icImagingControl2.Device))
+                MainWnd.UsedDevices.Remove(icImagingControl2.Device);
+            // Eine andere noch offene Anzeige wird die Messanzeige des Hauptfensters
+            if (MainWnd.MeasureDisplay == this)
             {
-                if (MainWnd == null)
-                    return;
-                if (DeviceIdentifier != null && MainWnd.UsedDevices != null && MainWnd.UsedDevices.Contains(icImagingControl2.Device))
-                    MainWnd.UsedDevices.Remove(icImagingControl2.Device);
-                // Eine andere noch offene Anzeige wird die Messanzeige des Hauptfensters
-                if (MainWnd.MeasureDisplay == this)
+                foreach (Form child in MainWnd.MdiChildren)
                 {
-                    foreach (Form child in MainWnd.MdiChildren)
+                    if (child != this && child is Display && !child.IsDisposed)
                     {
-                        if (child != this && child is Display && !child.IsDisposed)
-                        {
-                            MainWnd.MeasureDisplay = (Display)child;
-                            MainWnd.icImagingControl1 = ((Display)child).icImagingControl2;
-                            break;
-                        }
+                        MainWnd.MeasureDisplay = (Display)child;
+                        MainWnd.icImagingControl1 = ((Display)child).icImagingControl2;
+                        break;
                     }
                 }
             }
-            catch { }
         }
 
         private void Display_TextChanged(object sender, EventArgs e)
@@ -145,74 +109,65 @@ namespace menu
 
         private void Display_VisibleChanged(object sender, EventArgs e)
         {
-            try
+            if (Visible)
             {
-                if (Visible)
-                {
-                    layoutPanels();
-                    positionImagingControl();
-                }
-                else
-                {
-                    removeRulerMarks();
-                }
+                layoutPanels();
+                positionImagingControl();
             }
-            catch { }
+            else
+            {
+                removeRulerMarks();
+            }
         }
 
         private void Display_MouseDown(object sender, MouseEventArgs e)
         {
-            try
-            {
-                this.Activate();
-            }
-            catch { }
+            this.Activate();
         }
 
         // Timer nach dem Konstruktor: die Form ist gezeigt, die Kamera liefert ihre Liste
         private void delayStartofDisplay(object sender, EventArgs e)
         {
-            try
+            delayStart.Enabled = false;
+            // die Lineale wie im Menü Ansicht → Lineal (beim Anlegen der Anzeige sind sie verborgen)
+            if (!FullScreen)
             {
-                delayStart.Enabled = false;
-                layoutPanels();
-                positionImagingControl();
-
-                if (firstStartWithFullsize)
-                {
-                    fullSizeWasStartOption = true;
-                    firstStartWithFullsize = false;
-                    if (!FullScreen && MainWnd.MeasureDisplay == this)
-                        MainWnd.fullSizeManager();
-                    if (icImagingControl2.makeICVisible && !icImagingControl2.dontMakeICVisible)
-                        icImagingControl2.Visible = true;
-                }
-                refreshRulers();
+                bool ruler = MainWnd.linealToolStripMenuItem.Checked;
+                topPanel.Visible = ruler;
+                leftPanel.Visible = ruler;
             }
-            catch { }
+            layoutPanels();
+            positionImagingControl();
+
+            if (firstStartWithFullsize)
+            {
+                fullSizeWasStartOption = true;
+                firstStartWithFullsize = false;
+                if (!FullScreen && MainWnd.MeasureDisplay == this)
+                {
+                    // nach dem ersten Vollbild bleibt die Anzeige auf Best-Fit
+                    MainWnd.cbxzoom.SelectedIndex = MainWnd.cbxzoom.Items.Count - 1;
+                    MainWnd.fullSizeManager();
+                }
+                if (icImagingControl2.makeICVisible && !icImagingControl2.dontMakeICVisible)
+                    icImagingControl2.Visible = true;
+            }
+            refreshRulers();
         }
 
         // nach dem Ziehen eines Rahmens wird das ImagingControl wieder gezeigt
         private void endSupressImagingControl_Visible(object sender, EventArgs e)
         {
-            try
-            {
-                switchOffImagingcontrol.Enabled = false;
-                if (icImagingControl2.makeICVisible && !icImagingControl2.dontMakeICVisible && !MainWnd.VisibilitySupressedByROI)
-                    icImagingControl2.Visible = true;
-            }
-            catch { }
+            switchOffImagingcontrol.Enabled = false;
+            if (icImagingControl2.makeICVisible && !icImagingControl2.dontMakeICVisible && !MainWnd.VisibilitySupressedByROI)
+                icImagingControl2.Visible = true;
         }
 
         // die Bildgröße hat sich geändert (Zoom, Format)
         private void IC_SizeChanged(object sender, EventArgs e)
         {
-            try
-            {
-                positionImagingControl();
-                refreshRulers();
-            }
-            catch { }
+            positionImagingControl();
+            refreshRulers();
         }
 
         private void tsmiSchliessen_Click_1(object sender, EventArgs e)
@@ -228,12 +183,8 @@ namespace menu
         private void tsmiDatei_EnabledChanged(object sender, EventArgs e)
         {
             // Datei-Menü des Kindes folgt dem des Hauptfensters
-            try
-            {
-                if (MainWnd != null && MainWnd.tsmiDatei.Enabled != tsmiDatei.Enabled)
-                    MainWnd.tsmiDatei.Enabled = tsmiDatei.Enabled;
-            }
-            catch { }
+            if (MainWnd != null && MainWnd.tsmiDatei.Enabled != tsmiDatei.Enabled)
+                MainWnd.tsmiDatei.Enabled = tsmiDatei.Enabled;
         }
 
         #endregion // Fenster
@@ -319,43 +270,50 @@ namespace menu
                 area = mainPanel.ClientSize;
             }
 
-            Point scroll = mainPanel.AutoScrollPosition;
-            int x = ic.Width < area.Width ? (area.Width - ic.Width) / 2 : scroll.X;
-            int y = ic.Height < area.Height ? (area.Height - ic.Height) / 2 : scroll.Y;
             if (FullScreen)
             {
                 // im Vollbild liegt das Bild zentriert im schwarzen Bildschirm
-                x = (area.Width - ic.Width) / 2;
-                y = (area.Height - ic.Height) / 2;
+                Point c = new Point((area.Width - ic.Width) / 2, (area.Height - ic.Height) / 2);
+                if (icImagingControl2.Location != c)
+                    icImagingControl2.Location = c;
+                return;
             }
-            if (icImagingControl2.Location.X != x || icImagingControl2.Location.Y != y)
-                icImagingControl2.Location = new Point(x, y);
+
+            // Ein kleineres Bild liegt in der Mitte. Ein größeres bleibt, wo es ist (Bildlauf, Zoom
+            // um den Mauspunkt), höchstens bis an den Rand; seine Lage wird als Bildlaufposition
+            // des Panels gesetzt, damit die Bildlaufleisten jede Stelle des Bildes erreichen.
+            Point now = icImagingControl2.Location;
+            int lx = 0, ly = 0, sx = 0, sy = 0;
+            if (ic.Width < area.Width)
+                lx = (area.Width - ic.Width) / 2;
+            else
+                sx = Math.Max(0, Math.Min(ic.Width - area.Width, -now.X));
+            if (ic.Height < area.Height)
+                ly = (area.Height - ic.Height) / 2;
+            else
+                sy = Math.Max(0, Math.Min(ic.Height - area.Height, -now.Y));
+            Point scroll = mainPanel.AutoScrollPosition;
+            if (now == new Point(lx - sx, ly - sy) && scroll == new Point(-sx, -sy))
+                return;
+            mainPanel.AutoScrollPosition = Point.Empty;
+            icImagingControl2.Location = new Point(lx, ly);
+            if (sx != 0 || sy != 0)
+                mainPanel.AutoScrollPosition = new Point(sx, sy);
         }
 
         // eine verspätete Meldung des Fenstersystems kann das Bild an eine alte Stelle setzen: danach
         // wird die Lage noch einmal geprüft
         private void IC_LocationChanged(object sender, EventArgs e)
         {
-            try
-            {
-                if (positioningPending || !IsHandleCreated || IsDisposed)
-                    return;
-                positioningPending = true;
-                BeginInvoke((MethodInvoker)delegate
-                {
-                    positioningPending = false;
-                    try
-                    {
-                        positionImagingControl();
-                        refreshRulers();
-                    }
-                    catch { }
-                });
-            }
-            catch
+            if (positioningPending || !IsHandleCreated || IsDisposed)
+                return;
+            positioningPending = true;
+            BeginInvoke((MethodInvoker)delegate
             {
                 positioningPending = false;
-            }
+                positionImagingControl();
+                refreshRulers();
+            });
         }
 
         internal void removeSizeHandlers()
@@ -387,33 +345,24 @@ namespace menu
 
         private void mainPanel_BackColorChanged(object sender, EventArgs e)
         {
-            try
-            {
-                transp.BackColor = mainPanel.BackColor;
-                icImagingControl2.BackColor = mainPanel.BackColor;
-            }
-            catch { }
+            transp.BackColor = mainPanel.BackColor;
+            icImagingControl2.BackColor = mainPanel.BackColor;
         }
 
         private void mainPanel_SizeChanged(object sender, EventArgs e)
         {
-            try
-            {
-                positionImagingControl();
-                if (FullScreen)
-                    setButtonSize(MainWnd.btnSize);
-                refreshRulers();
-            }
-            catch { }
+            // Best-Fit folgt der Größe des Bildbereichs (Fenstergröße, Lineale, Vollbild)
+            if (modeBestFit && MainWnd.MeasureDisplay == this && !icImagingControl2.TopLayer.fsZoomMode && mainPanel.ClientSize.Width > 0 && mainPanel.ClientSize.Height > 0)
+                MainWnd.setBestFit();
+            positionImagingControl();
+            if (FullScreen)
+                setButtonSize(MainWnd.btnSize);
+            refreshRulers();
         }
 
         private void mainPanel_Resize(object sender, EventArgs e)
         {
-            try
-            {
-                positionImagingControl();
-            }
-            catch { }
+            positionImagingControl();
         }
 
         private void mainPanel_Paint(object sender, PaintEventArgs e)
@@ -423,12 +372,8 @@ namespace menu
 
         private void mainPanel_MouseDown(object sender, MouseEventArgs e)
         {
-            try
-            {
-                // für das Mausrad
-                mainPanel.Focus();
-            }
-            catch { }
+            // für das Mausrad
+            mainPanel.Focus();
         }
 
         private void mainPanel_MouseUp(object sender, MouseEventArgs e)
@@ -438,103 +383,71 @@ namespace menu
         // neben dem Bild: keine Position im Lineal
         private void mainPanel_MouseMove(object sender, MouseEventArgs e)
         {
-            try
-            {
-                removeRulerMarks();
-            }
-            catch { }
+            removeRulerMarks();
         }
 
         private void mainPanel_MouseLeave(object sender, EventArgs e)
         {
-            try
-            {
-                removeRulerMarks();
-            }
-            catch { }
+            removeRulerMarks();
         }
 
         // Mausrad neben dem Bild: eine Zoomstufe vor oder zurück
         private void mainPanel_MouseWheel(object sender, MouseEventArgs e)
         {
-            try
-            {
-                if (isAtCalibration || MainWnd.Aufnahme || FullScreen)
-                    return;
-                int idx = MainWnd.cbxzoom.SelectedIndex;
-                int last = MainWnd.Zoomfactors.Length - 1;
-                if (idx < 0 || idx > last)
-                    idx = nearestZoomIndex(icImagingControl2.LiveDisplayZoomFactor);
-                if (e.Delta > 0 && idx < last)
-                    setZoomIndex(idx + 1);
-                else if (e.Delta < 0 && idx > 0)
-                    setZoomIndex(idx - 1);
-                if (e is HandledMouseEventArgs)
-                    ((HandledMouseEventArgs)e).Handled = true;
-            }
-            catch { }
+            if (isAtCalibration || MainWnd.Aufnahme || FullScreen)
+                return;
+            int idx = MainWnd.cbxzoom.SelectedIndex;
+            int last = MainWnd.Zoomfactors.Length - 1;
+            if (idx < 0 || idx > last)
+                idx = nearestZoomIndex(icImagingControl2.LiveDisplayZoomFactor);
+            if (e.Delta > 0 && idx < last)
+                setZoomIndex(idx + 1);
+            else if (e.Delta < 0 && idx > 0)
+                setZoomIndex(idx - 1);
+            if (e is HandledMouseEventArgs)
+                ((HandledMouseEventArgs)e).Handled = true;
         }
 
         private void leftPanel_SizeChanged(object sender, EventArgs e)
         {
-            try
-            {
-                leftPanel.Invalidate();
-            }
-            catch { }
+            leftPanel.Invalidate();
         }
 
         private void leftPanel_Resize(object sender, EventArgs e)
         {
-            try
-            {
-                leftPanel.Invalidate();
-            }
-            catch { }
+            leftPanel.Invalidate();
         }
 
         private void leftPanel_VisibleChanged(object sender, EventArgs e)
         {
-            try
-            {
-                layoutPanels();
-                positionImagingControl();
-            }
-            catch { }
+            layoutPanels();
+            positionImagingControl();
         }
 
         private void topPanel_VisibleChanged(object sender, EventArgs e)
         {
-            try
-            {
-                layoutPanels();
-                positionImagingControl();
-                showRulerButton();
-            }
-            catch { }
+            layoutPanels();
+            positionImagingControl();
+            showRulerButton();
         }
 
         // Mausbewegung über dem Bild: Position in beiden Linealen markieren
         private void TopLayer_MouseMove_rulerTopControl(object sender, MouseEventArgs e)
         {
-            try
-            {
-                if (doNotPaintRuler || !topPanel.Visible && !leftPanel.Visible)
-                    return;
-                Control src = sender as Control;
-                if (src == null || !src.IsHandleCreated)
-                    return;
-                Point screen = src.PointToScreen(e.Location);
-                Point inTop = topPanel.IsHandleCreated ? topPanel.PointToClient(screen) : new Point(-2000, 0);
-                Point inLeft = leftPanel.IsHandleCreated ? leftPanel.PointToClient(screen) : new Point(0, -2000);
-                Point newMark = new Point(inTop.X, inLeft.Y);
-                if (newMark == strichpoint)
-                    return;
-                invalidateRulerMarks();
-                strichpoint = newMark;
-                invalidateRulerMarks();
-            }
-            catch { }
+            if (doNotPaintRuler || !topPanel.Visible && !leftPanel.Visible)
+                return;
+            Control src = sender as Control;
+            if (src == null || !src.IsHandleCreated)
+                return;
+            Point screen = src.PointToScreen(e.Location);
+            Point inTop = topPanel.IsHandleCreated ? topPanel.PointToClient(screen) : new Point(-2000, 0);
+            Point inLeft = leftPanel.IsHandleCreated ? leftPanel.PointToClient(screen) : new Point(0, -2000);
+            Point newMark = new Point(inTop.X, inLeft.Y);
+            if (newMark == strichpoint)
+                return;
+            invalidateRulerMarks();
+            strichpoint = newMark;
+            invalidateRulerMarks();
         }
 
         private void invalidateRulerMarks()
@@ -577,24 +490,16 @@ namespace menu
 
         private void topPanel_Paint(object sender, PaintEventArgs e)
         {
-            try
-            {
-                if (doNotPaintRuler)
-                    return;
-                paintRuler(e.Graphics, topPanel, true);
-            }
-            catch { }
+            if (doNotPaintRuler)
+                return;
+            paintRuler(e.Graphics, topPanel, true);
         }
 
         private void leftPanel_Paint(object sender, PaintEventArgs e)
         {
-            try
-            {
-                if (doNotPaintRuler)
-                    return;
-                paintRuler(e.Graphics, leftPanel, false);
-            }
-            catch { }
+            if (doNotPaintRuler)
+                return;
+            paintRuler(e.Graphics, leftPanel, false);
         }
 
         /// <summary>
@@ -795,21 +700,17 @@ namespace menu
         // Häkchen im Zoom-Menü wie in der Combobox
         private void syncZoomMenu(object sender, EventArgs e)
         {
-            try
+            if (MainWnd == null || IsDisposed)
+                return;
+            int idx = MainWnd.cbxzoom.SelectedIndex;
+            ToolStripMenuItem[] items = zoomMenuItems();
+            for (int i = 0; i < items.Length; i++)
             {
-                if (MainWnd == null || IsDisposed)
-                    return;
-                int idx = MainWnd.cbxzoom.SelectedIndex;
-                ToolStripMenuItem[] items = zoomMenuItems();
-                for (int i = 0; i < items.Length; i++)
-                {
-                    bool check = i == idx;
-                    if (items[i].Checked != check)
-                        items[i].Checked = check;
-                }
-                refreshRulers();
+                bool check = i == idx;
+                if (items[i].Checked != check)
+                    items[i].Checked = check;
             }
-            catch { }
+            refreshRulers();
         }
 
         private void tsmi25Prozent_Click(object sender, EventArgs e) { setZoomIndex(0); }
@@ -855,11 +756,7 @@ namespace menu
         private void tsmiEinfrieren_Click(object sender, EventArgs e)
         {
             MainWnd.tsbtnStandbild.PerformClick();
-            try
-            {
-                tsmiEinfrieren.Checked = icImagingControl2.FreezeFrameActive;
-            }
-            catch { }
+            tsmiEinfrieren.Checked = icImagingControl2.FreezeFrameActive;
         }
 
         private void tsmiEinfrieren_EnabledChanged(object sender, EventArgs e)
@@ -910,55 +807,47 @@ namespace menu
         /// </summary>
         internal void makeAllPanelsAndButtonsInvisible(bool rememberVisibility)
         {
-            try
+            if (rememberVisibility)
             {
-                if (rememberVisibility)
-                {
-                    hiddenFsElements = new List<Control>();
-                    foreach (Control c in new Control[] { topControlFS, btnControlFS, btmControlFS, btn_Camera, btn_Video, btn_Stack, btn_Frame })
-                        if (c.Visible)
-                            hiddenFsElements.Add(c);
-                }
-                topControlFS.Visible = false;
-                btnControlFS.Visible = false;
-                btmControlFS.Visible = false;
-                btn_Camera.Visible = false;
-                btn_Video.Visible = false;
-                btn_Stack.Visible = false;
-                btn_Frame.Visible = false;
+                hiddenFsElements = new List<Control>();
+                foreach (Control c in new Control[] { topControlFS, btnControlFS, btmControlFS, btn_Camera, btn_Video, btn_Stack, btn_Frame })
+                    if (c.Visible)
+                        hiddenFsElements.Add(c);
             }
-            catch { }
+            topControlFS.Visible = false;
+            btnControlFS.Visible = false;
+            btmControlFS.Visible = false;
+            btn_Camera.Visible = false;
+            btn_Video.Visible = false;
+            btn_Stack.Visible = false;
+            btn_Frame.Visible = false;
         }
 
         // nach einer Bildfolge im Vollbild: Leisten und Knöpfe wie vorher / wie eingestellt
         internal void makeAllPanelsAndButtonsVisbleIfPossible()
         {
-            try
+            if (!FullScreen)
+                return;
+            bool stack = MainWnd.isInStackMode;
+            if (MainWnd.topControlVisible && !btn_Frame.Visible && !stack)
+                topControlFS.Visible = true;
+            if (MainWnd.leftControlVisible && !stack)
+                btnControlFS.Visible = true;
+            if (MainWnd.bottomControlVisible && !btn_Frame.Visible && !stack)
+                btmControlFS.Visible = true;
+            if (MainWnd.cameraButtonVisible || stack)
+                btn_Camera.Visible = true;
+            if (MainWnd.videoButtonVisible && !icImagingControl2.FreezeFrameActive && !stack)
+                btn_Video.Visible = true;
+            if (stack || imageIsStacked)
+                btn_Stack.Visible = true;
+            if (hiddenFsElements != null)
             {
-                if (!FullScreen)
-                    return;
-                bool stack = MainWnd.isInStackMode;
-                if (MainWnd.topControlVisible && !btn_Frame.Visible && !stack)
-                    topControlFS.Visible = true;
-                if (MainWnd.leftControlVisible && !stack)
-                    btnControlFS.Visible = true;
-                if (MainWnd.bottomControlVisible && !btn_Frame.Visible && !stack)
-                    btmControlFS.Visible = true;
-                if (MainWnd.cameraButtonVisible || stack)
-                    btn_Camera.Visible = true;
-                if (MainWnd.videoButtonVisible && !icImagingControl2.FreezeFrameActive && !stack)
-                    btn_Video.Visible = true;
-                if (stack || imageIsStacked)
-                    btn_Stack.Visible = true;
-                if (hiddenFsElements != null)
-                {
-                    if (hiddenFsElements.Contains(btn_Frame))
-                        btn_Frame.Visible = true;
-                    hiddenFsElements = null;
-                }
-                setButtonSize(MainWnd.btnSize);
+                if (hiddenFsElements.Contains(btn_Frame))
+                    btn_Frame.Visible = true;
+                hiddenFsElements = null;
             }
-            catch { }
+            setButtonSize(MainWnd.btnSize);
         }
 
         private void topControlFS_EnabledChanged(object sender, EventArgs e)
@@ -968,66 +857,42 @@ namespace menu
         // die Lage der Leisten wird fürs nächste Vollbild gemerkt
         private void topControlFS_LocationChanged(object sender, EventArgs e)
         {
-            try
-            {
-                if (FullScreen && topControlFS.Visible)
-                    MainWnd.topCLoc = topControlFS.Location;
-            }
-            catch { }
+            if (FullScreen && topControlFS.Visible)
+                MainWnd.topCLoc = topControlFS.Location;
         }
 
         private void topControlFS_SizeChanged(object sender, EventArgs e)
         {
-            try
-            {
-                keepInside(topControlFS);
-            }
-            catch { }
+            keepInside(topControlFS);
         }
 
         private void topControlFS_VisibleChanged(object sender, EventArgs e)
         {
-            try
+            if (topControlFS.Visible)
             {
-                if (topControlFS.Visible)
-                {
-                    keepInside(topControlFS);
-                    topControlFS.BringToFront();
-                }
+                keepInside(topControlFS);
+                topControlFS.BringToFront();
             }
-            catch { }
         }
 
         private void btnControlFS_LocationChanged(object sender, EventArgs e)
         {
-            try
-            {
-                if (FullScreen && btnControlFS.Visible)
-                    MainWnd.LeftCLoc = btnControlFS.Location;
-            }
-            catch { }
+            if (FullScreen && btnControlFS.Visible)
+                MainWnd.LeftCLoc = btnControlFS.Location;
         }
 
         private void btnControlFS_SizeChanged(object sender, EventArgs e)
         {
-            try
-            {
-                keepInside(btnControlFS);
-            }
-            catch { }
+            keepInside(btnControlFS);
         }
 
         private void btnControlFS_VisibleChanged(object sender, EventArgs e)
         {
-            try
+            if (btnControlFS.Visible)
             {
-                if (btnControlFS.Visible)
-                {
-                    keepInside(btnControlFS);
-                    btnControlFS.BringToFront();
-                }
+                keepInside(btnControlFS);
+                btnControlFS.BringToFront();
             }
-            catch { }
         }
 
         private void btmControlFS_Load(object sender, EventArgs e)
@@ -1036,25 +901,17 @@ namespace menu
 
         private void btmControlFS_LocationChanged(object sender, EventArgs e)
         {
-            try
-            {
-                if (FullScreen && btmControlFS.Visible)
-                    MainWnd.BottomCLoc = btmControlFS.Location;
-            }
-            catch { }
+            if (FullScreen && btmControlFS.Visible)
+                MainWnd.BottomCLoc = btmControlFS.Location;
         }
 
         private void btmControlFS_VisibleChanged(object sender, EventArgs e)
         {
-            try
+            if (btmControlFS.Visible)
             {
-                if (btmControlFS.Visible)
-                {
-                    keepInside(btmControlFS);
-                    btmControlFS.BringToFront();
-                }
+                keepInside(btmControlFS);
+                btmControlFS.BringToFront();
             }
-            catch { }
         }
 
         // eine Leiste bleibt ganz im Bildbereich
@@ -1136,23 +993,15 @@ namespace menu
 
         private void relayoutButtons()
         {
-            try
-            {
-                if (FullScreen && MainWnd != null)
-                    setButtonSize(MainWnd.btnSize);
-            }
-            catch { }
+            if (FullScreen && MainWnd != null)
+                setButtonSize(MainWnd.btnSize);
         }
 
         // Kontextmenü des Aufnahmeknopfs: nicht während einer Aufnahme
         private void contextMenuStrip1_Opening(object sender, CancelEventArgs e)
         {
-            try
-            {
-                if (MainWnd.Aufnahme)
-                    e.Cancel = true;
-            }
-            catch { }
+            if (MainWnd.Aufnahme)
+                e.Cancel = true;
         }
 
         // Aufnahmeknopf: Einstellungen für Einzelbilder
@@ -1278,11 +1127,19 @@ namespace menu
                 return;
             try
             {
-                Clipboard.SetImage(bmp);
+                // als Bitmap und als PNG (das Format, das auch Mono im eigenen Prozess liefert); die
+                // Zwischenablage behält das Bild, es wird daher nicht freigegeben
+                MemoryStream png = new MemoryStream();
+                bmp.Save(png, ImageFormat.Png);
+                png.Position = 0;
+                DataObject data = new DataObject();
+                data.SetImage(bmp);
+                data.SetData("PNG", false, png);
+                Clipboard.SetDataObject(data, true);
             }
             catch
             {
-                MessageBox.Show(Res1.M6, Res1.M1000, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(Res1.M1205, Res1.M1000, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
 
@@ -1303,56 +1160,33 @@ namespace menu
             }
             catch
             {
-                MessageBox.Show(Res1.M6, Res1.M1000, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(Res1.M1205, Res1.M1000, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+            finally
+            {
+                bmp.Dispose();
             }
         }
 
         // das angezeigte Bild mit allen Messungen, Zählungen und Beschriftungen
         private Bitmap currentImageWithOverlay()
         {
-            try
-            {
-                if (!icImagingControl2.LiveCaptureContinuous)
-                    icImagingControl2.MemorySnapImage();
-                Bitmap src = icImagingControl2.ImageActiveBuffer.Bitmap;
-                if (src == null)
-                    return null;
-                Bitmap bmp = new Bitmap(src.Width, src.Height, PixelFormat.Format24bppRgb);
-                using (Graphics g = Graphics.FromImage(bmp))
-                {
-                    g.DrawImage(src, 0, 0, src.Width, src.Height);
-                    drawAllObjects(g);
-                }
-                return bmp;
-            }
-            catch
-            {
-                return null;
-            }
+            return MainWnd.imageForSaving(true);
         }
 
         private void tsmiAlsJpegSpeichern_Click(object sender, EventArgs e)
         {
-            if (MLIMode)
-                MainWnd.saveMLIasJPG();
-            else
-                MainWnd.tsbtnJPG.PerformClick();
+            MainWnd.saveMLIasJPG();
         }
 
         private void tsmiAlsBitmapSpeichern_Click(object sender, EventArgs e)
         {
-            if (MLIMode)
-                MainWnd.saveMLIasBMP();
-            else
-                MainWnd.tsbtnBMP.PerformClick();
+            MainWnd.saveMLIasBMP();
         }
 
         private void tsmiAlsTiffSpeichern_Click(object sender, EventArgs e)
         {
-            if (MLIMode)
-                MainWnd.saveMLIasTIF();
-            else
-                MainWnd.tsbtnTIF.PerformClick();
+            MainWnd.saveMLIasTIF();
         }
 
         private void tsmiBildSpeichern_Click(object sender, EventArgs e)
@@ -1454,63 +1288,289 @@ namespace menu
                 refreshLastOpenedMlis();
                 return;
             }
-            openFile = file;
-            throw new NotImplementedException();
+            openMli(file);
         }
 
         // Öffnen einer MLI-Datei (Bild mit Messungen)
         internal void manageMLIOpener()
         {
-            throw new NotImplementedException();
+            using (OpenFileDialog ofd = new OpenFileDialog())
+            {
+                ofd.Filter = Res1.M1206;
+                string dir = openFile != null ? Path.GetDirectoryName(openFile) : MainWnd.usedImageOptions.Verzeichnis;
+                ofd.InitialDirectory = !string.IsNullOrEmpty(dir) && Directory.Exists(dir) ? dir : Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+                if (ofd.ShowDialog(this) != DialogResult.OK)
+                    return;
+                openMli(ofd.FileName);
+            }
+        }
+
+        /// <summary>
+        /// Öffnet eine MLI-Datei: ihr Bild wird zum Standbild, Kalibrierung, Messungen, Zählungen
+        /// und Beschriftungen sind wieder bearbeitbar; die Datei kommt an den Anfang der Liste der
+        /// zuletzt geöffneten.
+        /// </summary>
+        internal void openMli(string file)
+        {
+            mli m;
+            Bitmap picture;
+            try
+            {
+                if (mli.loadPreview(file) == null)
+                    throw new InvalidDataException();
+                m = mli.load(file);
+                picture = m.getImage();
+            }
+            catch (Exception)
+            {
+                MessageBox.Show(Res1.M1201 + file, Res1.M1000, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+            // eine geänderte, schon offene MLI-Datei zuerst sichern
+            if (!leaveStillImage())
+                return;
+            if (!MLIMode)
+                calibrationBeforeMli = usedCalibration;
+            removeAllDrawings(true, true);
+            removeAllCountings();
+            impImage = null;
+            imageIsStacked = false;
+            showStillImage(picture, false, true);
+            m.restoreTo(this);
+            MLIMode = true;
+            MLIWasChanged = false;
+            openFile = file;
+            fileToReplace = file;
+            mliState = drawingsState();
+
+            // die Knöpfe für den Export erscheinen
+            MainWnd.tsbtnBMP.Visible = true;
+            MainWnd.tsbtnJPG.Visible = true;
+            MainWnd.tsbtnTIF.Visible = true;
+            btmControlFS.makeButtonsVisible();
+            MainWnd.tsbtnMonochromator.Visible = false;
+            tsmiAlsBitmapSpeichern.Visible = true;
+            tsmiAlsJpegSpeichern.Visible = true;
+            tsmiAlsTiffSpeichern.Visible = true;
+
+            List<string> recent = MainWnd.lastOpenedFiles;
+            recent.RemoveAll(f => string.Equals(f, file, StringComparison.OrdinalIgnoreCase));
+            recent.Insert(0, file);
+            while (recent.Count > 6)
+                recent.RemoveAt(recent.Count - 1);
+            refreshLastOpenedMlis();
+            DatumAktiv = dateTime != null && dateTime.showDate;
+            ZeitAktiv = dateTime != null && dateTime.showTime;
+            syncDateTimeChecks();
+            tsbtnMaßstab.Checked = skala != null;
+            tsmiMaßstab.Checked = skala != null;
+            paintAll();
         }
 
         // Import eines Bildes (jpg, bmp, tif)
         internal void imageLoader()
         {
-            throw new NotImplementedException();
+            using (OpenFileDialog ofd = new OpenFileDialog())
+            {
+                ofd.Filter = Res1.M1207;
+                string dir = impImage != null ? impImage.myDirname() : MainWnd.usedImageOptions.Verzeichnis;
+                ofd.InitialDirectory = !string.IsNullOrEmpty(dir) && Directory.Exists(dir) ? dir : Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+                if (ofd.ShowDialog(this) != DialogResult.OK)
+                    return;
+                // geladen wird, wenn der Dialog ganz geschlossen ist (jpegLoader_Tick)
+                impImage = new importedImage(ofd.FileName, Path.GetFileName(ofd.FileName));
+                isfromImportProcess = true;
+                jpegLoader.Enabled = true;
+            }
         }
 
         // lädt ein Bild (z. B. das Ergebnis des Stapelns) in die Anzeige
+        // directory ist der volle Pfad der Datei, fileName ihr Name (wie bei importedImage)
         internal void loadImage(string directory, string fileName, bool isStacked)
         {
-            throw new NotImplementedException();
+            Bitmap picture;
+            using (FileStream fs = new FileStream(directory, FileMode.Open, FileAccess.Read))
+            using (Image img = Image.FromStream(fs))
+                picture = new Bitmap(img);
+            if (isStacked)
+                MainWnd.HeliconLoader.Enabled = false;
+            if (!leaveStillImage())
+            {
+                picture.Dispose();
+                return;
+            }
+            impImage = new importedImage(directory, fileName);
+            imageIsStacked = isStacked;
+            missingFormat = picture.Width != icImagingControl2.ImageWidth || picture.Height != icImagingControl2.ImageHeight;
+            showStillImage(picture, isStacked, false);
+            paintAll();
         }
 
         private void jpegLoader_Tick(object sender, EventArgs e)
         {
-            // der Lader wird beim Import eingeschaltet; ohne laufenden Import nichts zu tun
+            // der Lader wird beim Import eingeschaltet (imageLoader)
+            jpegLoader.Enabled = false;
+            if (!isfromImportProcess || impImage == null)
+                return;
+            isfromImportProcess = false;
+            string file = impImage.myDirname() + Path.DirectorySeparatorChar + impImage.myFilename();
             try
             {
-                jpegLoader.Enabled = false;
+                loadImage(file, impImage.myFilename(), false);
             }
-            catch { }
+            catch (Exception ex)
+            {
+                impImage = null;
+                MessageBox.Show(Res1.M1203 + file + "\n" + ex.Message, Res1.M1000, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+            if (missingFormat)
+                MessageBox.Show(Res1.M1204, Res1.M1000, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
-        // Mikroskop, Zwischenvergrößerung und Objektiv der Kamera merken (vor dem Kamerawechsel)
+        // der Filter, der das Kamerabild durch ein geladenes Bild ersetzt (Import, Stapel, MLI)
+        private FrameFilter stillFilter;
+        // Kalibrierung des Livebildes, solange eine MLI-Datei offen ist
+        private Calibration calibrationBeforeMli;
+        // Stand der Zeichnungen beim Öffnen/Speichern der MLI-Datei (für MLIWasChanged)
+        private byte[] mliState;
+
+        /// <summary>
+        /// Macht ein geladenes Bild zum Standbild: das Live-Video hält an, und ein Filter ersetzt
+        /// jedes geholte Bild durch das geladene, bis das Standbild endet (leaveStillImage).
+        /// </summary>
+        private void showStillImage(Bitmap picture, bool fromStack, bool keepDrawings)
+        {
+            MainWnd.ManageImageFreezing(true, false, keepDrawings, fromStack, false);
+            icImagingControl2.ICLiveStop();
+            if (stillFilter != null)
+                icImagingControl2.DeviceFrameFilters.Remove(stillFilter);
+            stillFilter = icImagingControl2.FrameFilterCreate(new StillImageFilter(picture));
+            icImagingControl2.DeviceFrameFilters.Add(stillFilter);
+            icImagingControl2.MemorySnapImage();
+            icImagingControl2.Invalidate(true);
+        }
+
+        /// <summary>
+        /// Ende eines geladenen Standbilds (vor dem Livebild oder einem anderen Bild): eine geänderte
+        /// MLI-Datei wird auf Wunsch gespeichert, ihre Zeichnungen und Knöpfe verschwinden. false,
+        /// wenn der Benutzer abbricht.
+        /// </summary>
+        internal bool leaveStillImage()
+        {
+            if (MLIMode)
+            {
+                if (!MLIWasChanged && mliState != null)
+                    MLIWasChanged = !sameState(mliState, drawingsState());
+                if (MLIWasChanged)
+                {
+                    fileToReplace = openFile;
+                    MainWnd.save_Changed_MLI();
+                    if (!MainWnd.remove_Old_MLI)
+                        return false;
+                }
+                MLIMode = false;
+                MLIWasChanged = false;
+                mliImage = null;
+                mliState = null;
+                removeAllDrawings(true, true);
+                removeAllCountings();
+                usedCalibration = calibrationBeforeMli;
+                calibrationBeforeMli = null;
+
+                MainWnd.tsbtnEinzelbild_speichern.Text = Res2.T8;
+                MainWnd.tsbtnEinzelbild_speichern.Enabled = true;
+                tsmiBildSpeichern.Text = Res2.T8;
+                tsmiBildSpeichern.Enabled = true;
+                MainWnd.tsbtnBMP.Visible = false;
+                MainWnd.tsbtnJPG.Visible = false;
+                MainWnd.tsbtnTIF.Visible = false;
+                btmControlFS.hideButtons();
+                MainWnd.tsbtnMonochromator.Visible = true;
+                refreshLastOpenedMlis();
+            }
+            if (stillFilter != null)
+            {
+                icImagingControl2.DeviceFrameFilters.Remove(stillFilter);
+                stillFilter = null;
+            }
+            impImage = null;
+            imageIsStacked = false;
+            missingFormat = false;
+            return true;
+        }
+
+        // die Zeichnungen und die Kalibrierung als Bytes, um Änderungen zu erkennen
+        private byte[] drawingsState()
+        {
+            using (MemoryStream ms = new MemoryStream())
+            {
+                System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                bf.Serialize(ms, mli.drawingsOf(this));
+                bf.Serialize(ms, (object)usedCalibration ?? "none");
+                return ms.ToArray();
+            }
+        }
+
+        private static bool sameState(byte[] a, byte[] b)
+        {
+            if (a.Length != b.Length)
+                return false;
+            for (int i = 0; i < a.Length; i++)
+                if (a[i] != b[i])
+                    return false;
+            return true;
+        }
+
+        // nach dem Speichern der offenen MLI-Datei: sie gilt als unverändert
+        internal void mliSaved(mli m, string file)
+        {
+            mliImage = m;
+            openFile = file;
+            fileToReplace = file;
+            MLIWasChanged = false;
+            mliState = drawingsState();
+        }
+
+        /// <summary>
+        /// Ein neues Bild: image mit allen Messungen, Zählungen und Beschriftungen, wie die Anzeige
+        /// sie zeigt (Messwerte und inaktive Objekte ausgeblendet, wenn das Menü es sagt).
+        /// </summary>
+        internal Bitmap imageWithDrawings(Bitmap image)
+        {
+            Bitmap bmp = new Bitmap(image.Width, image.Height, PixelFormat.Format24bppRgb);
+            using (Graphics g = Graphics.FromImage(bmp))
+            {
+                g.DrawImage(image, 0, 0, image.Width, image.Height);
+                g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
+                drawAllObjects(g);
+            }
+            return bmp;
+        }
+
+        // Mikroskop, Zwischenvergrößerung und Objektiv der Kamera dieser Anzeige merken (vor dem
+        // Kamerawechsel, wenn schon die neue Kamera die des Hauptfensters ist)
         internal void saveCamMicroscope()
         {
-            try
+            if (string.IsNullOrEmpty(icImagingControl2.Device) || MainWnd.cbxMikroskop.SelectedIndex == -1 || MainWnd.TheScope == null)
+                return;
+            // wie Form1.findCam, aber für die Kamera dieser Anzeige
+            GenericCam myCam;
+            if (!icImagingControl2.isAnalogCam)
+                myCam = (GenericCam)MainWnd.IEEECams[MainWnd.IEEECams.GetDeviceIndex(icImagingControl2.Device, icImagingControl2.serialNumber())];
+            else
+                myCam = (GenericCam)MainWnd.Cameras[MainWnd.Cameras.GetCamIndex(icImagingControl2.CamName)];
+            if (!myCam.Savescope)
+                return;
+            myCam.MyScope = MainWnd.cbxMikroskop.SelectedItem.ToString();
+            if (myCam.Savefactor && MainWnd.cbxZusatzfaktor.SelectedIndex != -1)
+                myCam.MyFactor = ((IntermediateFactor)MainWnd.TheScope.intermediateFactors[MainWnd.cbxZusatzfaktor.SelectedIndex]).Faktor;
+            if (myCam.Savelens && MainWnd.cbxObjektiv.SelectedIndex != -1)
             {
-                if (icImagingControl2 == null || icImagingControl2.Device == null || icImagingControl2.Device == "")
-                    return;
-                GenericCam myCam = MainWnd.findCam();
-                if (myCam == null || !myCam.Savescope || MainWnd.cbxMikroskop.SelectedIndex == -1)
-                    return;
-                myCam.MyScope = MainWnd.cbxMikroskop.SelectedItem.ToString();
-                if (MainWnd.TheScope == null)
-                    return;
-                if (myCam.Savefactor && MainWnd.cbxZusatzfaktor.SelectedIndex != -1)
-                    myCam.MyFactor = ((IntermediateFactor)MainWnd.TheScope.intermediateFactors[MainWnd.cbxZusatzfaktor.SelectedIndex]).Faktor;
-                if (myCam.Savelens && MainWnd.cbxObjektiv.SelectedIndex != -1)
-                {
-                    myCam.MyLens = ((ObjectiveLens)MainWnd.TheScope.lenses[MainWnd.cbxObjektiv.SelectedIndex]).Magnification;
-                    if (MainWnd.labelObjektivDescr.Visible && MainWnd.labelObjektivDescr.Text != null && MainWnd.labelObjektivDescr.Text != "")
-                        myCam.MyLensDescr = MainWnd.labelObjektivDescr.Text;
-                    else
-                        myCam.MyLensDescr = "";
-                }
+                ObjectiveLens lens = (ObjectiveLens)MainWnd.TheScope.lenses[MainWnd.cbxObjektiv.SelectedIndex];
+                myCam.MyLens = lens.Magnification;
+                myCam.MyLensDescr = lens.Description ?? "";
             }
-            catch { }
         }
 
         #endregion // Datei-Menü
@@ -1556,6 +1616,12 @@ namespace menu
                 abortCreation();
                 isAtCalibration = tsbtnKalibrieren.Checked;
                 icImagingControl2.TopLayer_MouseDown_atCounting_is_registered = tsbtnZaehlung_mit_kreuz.Checked || tsbtnZaehlung_mit_kreis.Checked;
+                // beim Zählen entfernt die rechte Taste eine Marke statt das Kontextmenü zu öffnen
+                UCtransp layer = icImagingControl2.TopLayer;
+                if (icImagingControl2.TopLayer_MouseDown_atCounting_is_registered)
+                    layer.ContextMenuStrip = null;
+                else if (layer.ContextMenuStrip == null && MainWnd.activateContextOfToplayer)
+                    layer.ContextMenuStrip = layer.ctxtFormTransparent;
                 setMeasureCursor(anyToolChecked());
                 syncToolMenus();
             }
@@ -1936,11 +2002,7 @@ namespace menu
             {
                 if (skala == null)
                 {
-                    if (currentUmPerPixel() <= 0)
-                    {
-                        MessageBox.Show(Res1.M1000 + ": " + (Distance.isEnglish ? "a scale bar needs a calibration." : "ein Maßstab braucht eine Kalibrierung."), Res1.M1000, MessageBoxButtons.OK, MessageBoxIcon.Information);
-                        return;
-                    }
+                    // ohne Kalibrierung wird der Maßstab erst gezeichnet, wenn eine da ist
                     int h = icImagingControl2.ImageHeight > 0 ? icImagingControl2.ImageHeight : 480;
                     int w = icImagingControl2.ImageWidth > 0 ? icImagingControl2.ImageWidth : 640;
                     skala = new Skale(new PointF(w / 20f, h - h / 15f));
@@ -1989,6 +2051,7 @@ namespace menu
             abortCreation();
             removeAllDrawings(true, true);
             paintAll();
+            refreshDataView();
         }
 
         private void tSpBtnRemoveDrawings_EnabledChanged(object sender, EventArgs e)
@@ -2193,6 +2256,7 @@ namespace menu
                     removeFromLists(activeSelectable);
                 }
                 paintAll();
+                refreshDataView();
             }
             catch { }
         }
@@ -2202,6 +2266,7 @@ namespace menu
         {
             removeAllCountings();
             paintAll();
+            refreshDataView();
         }
 
         private void tsbtnAlle_zaehlungen_loeschen_EnabledChanged_1(object sender, EventArgs e)
@@ -2369,6 +2434,7 @@ namespace menu
             }
             paintAll();
             refreshRulers();
+            refreshDataView();
         }
 
         // Linienstärke über den Regler des Hauptfensters
@@ -2464,6 +2530,7 @@ namespace menu
             layer.MouseMove += new MouseEventHandler(this.measure_MouseMove);
             layer.MouseUp += new MouseEventHandler(this.measure_MouseUp);
             layer.DoubleClick += new EventHandler(this.measure_DoubleClick);
+            layer.KeyDown += new KeyEventHandler(this.measure_KeyDown);
             measureMouseHooked = true;
         }
 
@@ -2502,6 +2569,7 @@ namespace menu
                     else if (e.Button == MouseButtons.Right)
                         zaehlung.removeMark(p, displayZoom());
                     paintAll();
+                    refreshDataView();
                     return;
                 }
 
@@ -2538,7 +2606,8 @@ namespace menu
                     return;
                 }
 
-                // ohne Werkzeug: Zeichnung auswählen und verschieben
+                // ohne Werkzeug: Zeichnung auswählen und verschieben (Entf löscht sie)
+                focusTopLayer();
                 selectAt(p);
             }
             catch { }
@@ -2570,6 +2639,7 @@ namespace menu
             }
             validMeasure = true;
             activeSelectable = done;
+            refreshDataView();
         }
 
         private void calibrationClick(PointF p)
@@ -2600,6 +2670,7 @@ namespace menu
             tsbtnKalibrieren.Checked = false;
             paintAll();
             refreshRulers();
+            refreshDataView();
         }
 
         private void addAnnotation(Point screen, PointF p)
@@ -2702,9 +2773,53 @@ namespace menu
 
         private void measure_MouseUp(object sender, MouseEventArgs e)
         {
+            bool dragged = draggedObject != null || draggedWhole != null;
             draggedObject = null;
             draggedWhole = null;
             draggedHandle = -1;
+            try
+            {
+                if (e.Button != MouseButtons.Left)
+                    return;
+                // mit gedrückter Taste gezogen statt geklickt: der Punkt, an dem die Taste losgelassen
+                // wird, ist der nächste Punkt der Zeichnung
+                PointF p = toImage(e.Location);
+                if (creationMode && activeMoveable != null && isDragEnd(activeMoveable, p))
+                {
+                    if (activeMoveable.addPoint(p))
+                        completeCreation();
+                    paintAll();
+                }
+                else if (creationMode && calMeasure != null && isDragEnd(calMeasure, p))
+                    calibrationClick(p);
+                else if (dragged)
+                    refreshDataView();
+            }
+            catch { }
+        }
+
+        // p liegt einige Bildschirmpunkte vom zuletzt gesetzten Punkt entfernt
+        private bool isDragEnd(moveableObject m, PointF p)
+        {
+            return m.Points.Count >= 2 && Distance.dist(m.Points[m.Points.Count - 2], p) * displayZoom() >= 4;
+        }
+
+        // Entf löscht die gewählte Zeichnung
+        private void measure_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode != Keys.Delete || activeSelectable == null || creationMode)
+                return;
+            removeFromLists(activeSelectable);
+            e.Handled = true;
+            paintAll();
+            refreshDataView();
+        }
+
+        // eine offene Datenansicht zeigt die Zeichnungen neu
+        private void refreshDataView()
+        {
+            if (MainWnd.data != null && !MainWnd.data.IsDisposed)
+                MainWnd.data.fillTable();
         }
 
         // Doppelklick beendet eine Flächenmessung

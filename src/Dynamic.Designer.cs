@@ -136,12 +136,12 @@ namespace menu
 
         private System.Windows.Forms.Label lblDegree;
         private System.Windows.Forms.Label lblDegreeValue;
-        private System.Windows.Forms.TrackBar tbrDegree;
+        internal System.Windows.Forms.TrackBar tbrDegree;
         private System.Windows.Forms.Label lblClipping;
         private System.Windows.Forms.Label lblClippingValue;
         private System.Windows.Forms.TrackBar tbrClipping;
         private System.Windows.Forms.Button btnStandard;
-        private System.Windows.Forms.Button btnOK;
-        private System.Windows.Forms.Button btnCancel;
+        internal System.Windows.Forms.Button btnOK;
+        internal System.Windows.Forms.Button btnCancel;
     }
 }

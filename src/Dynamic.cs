@@ -44,6 +44,7 @@ namespace menu
             }
             this.MainWnd.degreeOfDynamic = this.tbrDegree.Value / 100f;
             this.MainWnd.dynClipping = this.tbrClipping.Value;
+            this.MainWnd.applyDynamicEnhancer();
         }
 
         private void btnStandard_Click(object sender, EventArgs e)

@@ -249,12 +249,13 @@ namespace menu
             cbxIsFlipped = check(tpAnsicht, "cbxIsFlipped", L("Bild gespiegelt (ohne gespeichertes Mikroskop)", "Image flipped (without a stored microscope)"));
 
             row = 0;
+            // feste Breite: mit AutoSize verdeckte unter Mono die erste RadioButton die zweite
             rbtnMikrometer = new RadioButton();
-            rbtnMikrometer.AutoSize = true;
+            rbtnMikrometer.Size = new Size(56, 20);
             rbtnMikrometer.Name = "rbtnMikrometer";
             rbtnMikrometer.Text = "µm";
             rbtnMillimeter = new RadioButton();
-            rbtnMillimeter.AutoSize = true;
+            rbtnMillimeter.Size = new Size(56, 20);
             rbtnMillimeter.Name = "rbtnMillimeter";
             rbtnMillimeter.Text = "mm";
             label(tpMessen, L("Einheit:", "Unit:"), rbtnMikrometer);

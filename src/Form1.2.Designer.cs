@@ -1392,7 +1392,7 @@ namespace menu
             // statusStrip
             // 
             resources.ApplyResources(this.statusStrip, "statusStrip");
-            this.statusStrip.BackColor = System.Drawing.Color.Transparent;
+            this.statusStrip.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(211)))), ((int)(((byte)(218)))), ((int)(((byte)(237)))));
             this.statusStrip.ImageScalingSize = new System.Drawing.Size(20, 20);
             this.statusStrip.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.toolStripStatusLabel1,

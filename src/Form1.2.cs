@@ -533,6 +533,7 @@ public partial class Form1 : Form
             icImagingControl1 = videoDisplay.icImagingControl2;
 
             cbxKamera.Items.Clear();
+            cbxFramerate.Items.Clear();
             bool deviceIsN;
             for (int i = 0, loopTo = icImagingControl1.Devices.Length - 1; i <= loopTo; i++)
             {
@@ -707,6 +708,7 @@ public partial class Form1 : Form
 
             normalSplitDistance = groupBox1.Width + pf;
             SpContainer.SplitterDistance = normalSplitDistance;
+            SpContainer.Panel1Collapsed = !tsmiArbeitsbereich.Checked;
 
             videoDisplay.WindowState = FormWindowState.Maximized;
             ((Control) icImagingControl1).Visible = false;
@@ -742,6 +744,7 @@ public partial class Form1 : Form
             if (PMS.ShowTime)
                 MeasureDisplay.manageTime();
             MeasureDisplay.topControlFS.initThis(this);
+            setCamPrefs(); // microscope, factor and objective stored with this camera
 
         }
 

@@ -681,6 +681,7 @@ namespace menu
                  this.noDoubleIndexCall = true;
 
                 adjustCombos();
+                CheckCalibration();
                 if (!this.icImagingControl1.TopLayer.donotremoveDeshder)
                     checkDeshadeFilterSaved();
             }

@@ -917,7 +917,10 @@ namespace menu
             {
                 // The stream is closed inside tryOpenConfig on both success and failure.
                 FileStream fs = new FileStream(cfgpath, FileMode.Open);
-                return tryOpenConfig(fs, false);
+                if (tryOpenConfig(fs, false))
+                    return true;
+                // Damaged: the copy saveConfiguration made before its last write.
+                return File.Exists(cfgBak) && tryOpenConfig(new FileStream(cfgBak, FileMode.Open), false);
             }
             else
             {

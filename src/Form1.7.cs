@@ -1,10 +1,10 @@
 using System;
+using System.ComponentModel;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
-using Microsoft.VisualBasic.Devices;
 
 namespace menu
 {
@@ -20,10 +20,12 @@ public partial class Form1 : Form
         /// <summary>
         /// Unter Mono setzt ein modaler Dialog Enabled des Hauptfensters (Windows sperrt nur das
         /// Fenster); die EnabledChanged-Handler der Kinder sollen das wie unter Windows nicht sehen.
-        /// Der Code des Programms selbst setzt Enabled des Hauptfensters nie.
+        /// Der Code des Programms selbst setzt Enabled des Hauptfensters nie. Neu gezeichnet wird
+        /// trotzdem, sonst bleiben Menue und Steuerelemente nach dem Dialog grau.
         /// </summary>
         protected override void OnEnabledChanged(EventArgs e)
         {
+            Invalidate(true);
         }
 
         #region Standby
@@ -36,15 +38,8 @@ public partial class Form1 : Form
         {
             if (standbySupressed)
                 return;
-            try
-            {
-                SetThreadExecutionState(ES_CONTINUOUS | ES_SYSTEM_REQUIRED | ES_DISPLAY_REQUIRED);
-                standbySupressed = true;
-            }
-            catch (Exception ex) when (ex is DllNotFoundException || ex is EntryPointNotFoundException)
-            {
-                LogWriter.Warning("SetThreadExecutionState: " + ex.Message);
-            }
+            SetThreadExecutionState(ES_CONTINUOUS | ES_SYSTEM_REQUIRED | ES_DISPLAY_REQUIRED);
+            standbySupressed = true;
         }
 
         /// <summary>
@@ -55,14 +50,7 @@ public partial class Form1 : Form
         {
             if (!standbySupressed)
                 return;
-            try
-            {
-                SetThreadExecutionState(ES_CONTINUOUS);
-            }
-            catch (Exception ex) when (ex is DllNotFoundException || ex is EntryPointNotFoundException)
-            {
-                LogWriter.Warning("SetThreadExecutionState: " + ex.Message);
-            }
+            SetThreadExecutionState(ES_CONTINUOUS);
             standbySupressed = false;
         }
         #endregion Standby
@@ -73,18 +61,8 @@ public partial class Form1 : Form
         /// </summary>
         private void checkPerformance(object sender, EventArgs e)
         {
-            try
-            {
-                if (computerInfo == null)
-                    computerInfo = new ComputerInfo();
-                availableRAM = computerInfo.AvailablePhysicalMemory;
-                tspLabelRam.Text = (availableRAM / (1024UL * 1024UL)).ToString() + " MB";
-            }
-            catch (Exception)
-            {
-                // Ohne Speicherangabe des Systems bleibt die Anzeige leer; der Takt laeuft weiter.
-                tspLabelRam.Text = "";
-            }
+            availableRAM = computerInfo.AvailablePhysicalMemory;
+            tspLabelRam.Text = (availableRAM / (1024UL * 1024UL)).ToString() + " MB";
         }
 
         #region Konfiguration
@@ -242,8 +220,9 @@ public partial class Form1 : Form
             {
                 Process.Start(new ProcessStartInfo(manual) { UseShellExecute = true });
             }
-            catch (Exception ex)
+            catch (Win32Exception ex)
             {
+                // kein Programm fuer PDF-Dateien auf diesem Rechner
                 MessageBox.Show(textDeEn("Die Anleitung kann nicht geöffnet werden: ", "The manual cannot be opened: ") + ex.Message, Res1.M1000, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }

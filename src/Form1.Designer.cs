@@ -103,6 +103,7 @@ namespace menu
             this.tsMessen.Renderer = new menu.CustomToolStripRenderer();
             this.tsAnnot.Renderer = new menu.CustomToolStripRenderer();
             this.tsZaehlen.Renderer = new menu.CustomToolStripRenderer();
+            this.statusStrip.Renderer = new menu.CustomToolStripRenderer(); // Mono malt eine durchsichtige Statusleiste schwarz
             this.groupBox1.BackColor = menu.Formate.Arbeitsbereich;
             this.groupBox2.BackColor = menu.Formate.Arbeitsbereich;
             this.groupBox3.BackColor = menu.Formate.Arbeitsbereich;
@@ -400,6 +401,8 @@ namespace menu
         public Form1(string mliFile) : this()
         {
             this.openWithMli = true;
+            this.mliFileAtStart = mliFile;
+            this.Shown += new System.EventHandler(this.openMliAtStart);
         }
 
         private void createStandards()

@@ -17,6 +17,16 @@ namespace menu
         public FormDatenansicht(Display dsp)
         {
             this.InitializeComponent();
+            if (Distance.isEnglish)
+            {
+                this.Text = "Data view";
+                this.colNr.HeaderText = "No.";
+                this.colArt.HeaderText = "Kind";
+                this.colWert.HeaderText = "Value";
+                this.btnAktualisieren.Text = "Refresh";
+                this.btnKopieren.Text = "Copy";
+                this.btnClose.Text = "Close";
+            }
             this.MDSP = dsp;
             this.fillTable();
         }
@@ -60,7 +70,14 @@ namespace menu
                     nr++;
                 }
             }
-            this.lblKalibrierung.Text = umPerPixel > 0 ? "Kalibrierung: " + umPerPixel.ToString("0.#####") + " µm/Pixel" : "Nicht kalibriert: Werte in Pixeln";
+            if (Distance.isEnglish)
+            {
+                this.lblKalibrierung.Text = umPerPixel > 0 ? "Calibration: " + umPerPixel.ToString("0.#####") + " µm/pixel" : "Not calibrated: values in pixels";
+            }
+            else
+            {
+                this.lblKalibrierung.Text = umPerPixel > 0 ? "Kalibrierung: " + umPerPixel.ToString("0.#####") + " µm/Pixel" : "Nicht kalibriert: Werte in Pixeln";
+            }
         }
 
         private void btnAktualisieren_Click(object sender, EventArgs e)
@@ -71,7 +88,7 @@ namespace menu
         private void btnKopieren_Click(object sender, EventArgs e)
         {
             System.Text.StringBuilder sb = new System.Text.StringBuilder();
-            sb.Append("Nr\tArt\tWert\r\n");
+            sb.Append(this.colNr.HeaderText).Append('\t').Append(this.colArt.HeaderText).Append('\t').Append(this.colWert.HeaderText).Append("\r\n");
             foreach (DataGridViewRow r in this.dgvDaten.Rows)
             {
                 if (r.IsNewRow)

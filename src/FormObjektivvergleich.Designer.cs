@@ -15,6 +15,7 @@ namespace menu
 
         private void InitializeComponent()
         {
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FormObjektivvergleich));
             this.lblInfo = new System.Windows.Forms.Label();
             this.lblMagnification = new System.Windows.Forms.Label();
             this.lstVorhanden = new System.Windows.Forms.ListBox();
@@ -30,14 +31,14 @@ namespace menu
             this.lblInfo.Location = new System.Drawing.Point(12, 9);
             this.lblInfo.Name = "lblInfo";
             this.lblInfo.Size = new System.Drawing.Size(330, 46);
-            this.lblInfo.Text = "Ein Objektiv dieser Vergrößerung ist schon vorhanden. Bitte geben Sie dem neuen Objektiv eine eigene Beschreibung (z.B. PL, ACH, FLUOTAR).";
+            this.lblInfo.Text = resources.GetString("lblInfo.Text");
             // 
             // lblMagnification
             // 
             this.lblMagnification.AutoSize = true;
             this.lblMagnification.Location = new System.Drawing.Point(12, 62);
             this.lblMagnification.Name = "lblMagnification";
-            this.lblMagnification.Text = "Vergrößerung:";
+            this.lblMagnification.Text = resources.GetString("lblMagnification.Text");
             // 
             // lstVorhanden
             // 
@@ -52,7 +53,7 @@ namespace menu
             this.lblBeschreibung.AutoSize = true;
             this.lblBeschreibung.Location = new System.Drawing.Point(12, 174);
             this.lblBeschreibung.Name = "lblBeschreibung";
-            this.lblBeschreibung.Text = "Beschreibung des neuen Objektivs:";
+            this.lblBeschreibung.Text = resources.GetString("lblBeschreibung.Text");
             // 
             // txtBeschreibung
             // 
@@ -69,7 +70,7 @@ namespace menu
             this.lblHinweis.ForeColor = System.Drawing.Color.DarkRed;
             this.lblHinweis.Location = new System.Drawing.Point(12, 220);
             this.lblHinweis.Name = "lblHinweis";
-            this.lblHinweis.Text = "Diese Beschreibung ist schon vergeben.";
+            this.lblHinweis.Text = resources.GetString("lblHinweis.Text");
             this.lblHinweis.Visible = false;
             // 
             // btnOK
@@ -78,7 +79,7 @@ namespace menu
             this.btnOK.Name = "btnOK";
             this.btnOK.Size = new System.Drawing.Size(75, 25);
             this.btnOK.TabIndex = 1;
-            this.btnOK.Text = "OK";
+            this.btnOK.Text = resources.GetString("btnOK.Text");
             this.btnOK.UseVisualStyleBackColor = true;
             this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
             // 
@@ -89,7 +90,7 @@ namespace menu
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Size = new System.Drawing.Size(75, 25);
             this.btnCancel.TabIndex = 2;
-            this.btnCancel.Text = "Abbrechen";
+            this.btnCancel.Text = resources.GetString("btnCancel.Text");
             this.btnCancel.UseVisualStyleBackColor = true;
             this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
             // 
@@ -112,7 +113,7 @@ namespace menu
             this.Name = "FormObjektivvergleich";
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Text = "Objektivvergleich";
+            this.Text = resources.GetString("$this.Text");
             this.ResumeLayout(false);
             this.PerformLayout();
         }

@@ -24,14 +24,15 @@ namespace menu
             this.InitializeComponent();
             this.magnification = magnification;
             this.scope = scope;
-            this.lblMagnification.Text = "Vergrößerung: " + magnification.ToString() + "x";
+            this.lblMagnification.Text += " " + magnification.ToString() + "x";
+            string ohneBeschreibung = new System.ComponentModel.ComponentResourceManager(typeof(FormObjektivvergleich)).GetString("ohneBeschreibung");
             if (scope != null && scope.lenses != null)
             {
                 foreach (ObjectiveLens lens in scope.lenses)
                 {
                     if (lens.Magnification == magnification)
                     {
-                        this.lstVorhanden.Items.Add(lens.ToString().Trim() + "  " + (string.IsNullOrEmpty(lens.Description) ? "(ohne Beschreibung)" : lens.Description));
+                        this.lstVorhanden.Items.Add(lens.ToString().Trim() + "  " + (string.IsNullOrEmpty(lens.Description) ? ohneBeschreibung : lens.Description));
                     }
                 }
             }

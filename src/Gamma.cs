@@ -41,6 +41,20 @@ namespace menu
             this.fromCode = false;
         }
 
+        /// <summary>
+        /// Takes the value of the main window's gamma slider after a button set it. (While this
+        /// dialog is open the main window counts as disabled, so its enabled states are not read
+        /// again.)
+        /// </summary>
+        private void takeValue()
+        {
+            this.fromCode = true;
+            TrackBar src = this.TForm.tbrGamma;
+            this.tbrGammaDiag.Value = Math.Max(this.tbrGammaDiag.Minimum, Math.Min(this.tbrGammaDiag.Maximum, src.Value));
+            this.showValue();
+            this.fromCode = false;
+        }
+
         private void showValue()
         {
             this.lblWert.Text = (this.tbrGammaDiag.Value / 100.0).ToString("0.00");
@@ -63,8 +77,9 @@ namespace menu
         {
             if (this.TForm != null)
             {
-                this.TForm.btn_Gamma045.PerformClick();
-                this.readFromMainWindow();
+                // the work area is hidden in full screen, where its button would not take a click
+                this.TForm.Btn_Gamma_045_Click(this.TForm.btn_Gamma045, EventArgs.Empty);
+                this.takeValue();
             }
         }
 
@@ -72,8 +87,8 @@ namespace menu
         {
             if (this.TForm != null)
             {
-                this.TForm.btnGamma_eins.PerformClick();
-                this.readFromMainWindow();
+                this.TForm.Btn_Gamma_eins_Click(this.TForm.btnGamma_eins, EventArgs.Empty);
+                this.takeValue();
             }
         }
 

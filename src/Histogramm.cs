@@ -13,7 +13,7 @@ namespace menu
     public partial class Histogramm : Form
     {
         private Form1 MainWnd;
-        private readonly int[][] counts;
+        internal readonly int[][] counts;
         private bool hasData;
 
         public Histogramm(Form1 mainWnd)
@@ -80,6 +80,10 @@ namespace menu
                 catch (Exception)
                 {
                     this.hasData = false;
+                }
+                finally
+                {
+                    bmp.Dispose();
                 }
             }
             this.pnlHistogram.Invalidate();

@@ -648,7 +648,7 @@ internal class ImageTimer : Form
 		}
 		// This compares with endOfStack itself, which already contains the extra second added in
 		// sekunde_Tick.
-		if (imgStack.stopAfterTime && endOfStack < DateTime.Now)
+		if (imgStack.stopAfterTime && endOfStack != baseTime && endOfStack < DateTime.Now)
 		{
 			hauptFenster.icImagingControl1.ImageAvailable -= snapeveryframe;
 			snapeveryimageisactive = false;

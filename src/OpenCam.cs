@@ -222,7 +222,10 @@ namespace menu
         /// </summary>
         private List<string> formatsOf(string deviceName)
         {
-            return FormatList(AppWnd, getProbe(), deviceName);
+            List<string> list = FormatList(AppWnd, getProbe(), deviceName);
+            // Die Probe gibt das Geraet gleich wieder frei; geoeffnet wird es vom Anzeigefenster.
+            getProbe().Device = "";
+            return list;
         }
 
         /// <summary>
@@ -323,6 +326,9 @@ namespace menu
                 }
                 if (storedFormat != null && storedFormat != "-----")
                     comboBoxFormat.SelectedIndex = comboBoxFormat.Items.IndexOf(storedFormat);
+                // Auch beim Direktstart (ohne OK) wendet manageCamSel so das Format an (fixformat).
+                if (AppWnd != null)
+                    AppWnd.LastUsedDevice = deviceName;
             }
             updateButtons();
         }

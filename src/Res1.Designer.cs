@@ -525,5 +525,59 @@ namespace menu {
                 return ResourceManager.GetString("M91", resourceCulture);
             }
         }
+
+        internal static string M1201 {
+            get {
+                return ResourceManager.GetString("M1201", resourceCulture);
+            }
+        }
+
+        internal static string M1202 {
+            get {
+                return ResourceManager.GetString("M1202", resourceCulture);
+            }
+        }
+
+        internal static string M1203 {
+            get {
+                return ResourceManager.GetString("M1203", resourceCulture);
+            }
+        }
+
+        internal static string M1204 {
+            get {
+                return ResourceManager.GetString("M1204", resourceCulture);
+            }
+        }
+
+        internal static string M1205 {
+            get {
+                return ResourceManager.GetString("M1205", resourceCulture);
+            }
+        }
+
+        internal static string M1206 {
+            get {
+                return ResourceManager.GetString("M1206", resourceCulture);
+            }
+        }
+
+        internal static string M1207 {
+            get {
+                return ResourceManager.GetString("M1207", resourceCulture);
+            }
+        }
+
+        internal static string M1208 {
+            get {
+                return ResourceManager.GetString("M1208", resourceCulture);
+            }
+        }
+
+        internal static string M1300 {
+            get {
+                return ResourceManager.GetString("M1300", resourceCulture);
+            }
+        }
     }
 }

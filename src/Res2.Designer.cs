@@ -285,5 +285,23 @@ namespace menu {
                 return ResourceManager.GetString("_0", resourceCulture);
             }
         }
+
+        internal static string T1300 {
+            get {
+                return ResourceManager.GetString("T1300", resourceCulture);
+            }
+        }
+
+        internal static string T1301 {
+            get {
+                return ResourceManager.GetString("T1301", resourceCulture);
+            }
+        }
+
+        internal static string T1302 {
+            get {
+                return ResourceManager.GetString("T1302", resourceCulture);
+            }
+        }
     }
 }

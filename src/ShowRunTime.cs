@@ -7,7 +7,8 @@ namespace menu
 {
     /// <summary>
     /// Run time of an image sequence on the live image: after start() it writes the time since
-    /// the start into the camera's overlay bitmap once a second, so the saved frames carry it.
+    /// the start into the camera's overlay bitmap once a second; the saved frames carry it where
+    /// the camera library puts the overlay into the grabbed images.
     /// releaseGraphics() wipes it from the overlay, switchOff() stops it.
     /// </summary>
     [Serializable]

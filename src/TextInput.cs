@@ -20,7 +20,6 @@ namespace menu
             txtInput.Dock = DockStyle.Fill;
             if (font != null) txtInput.Font = font;
             txtInput.Text = text ?? "";
-            txtInput.KeyDown += txtInput_KeyDown;
             txtInput.TextChanged += (s, e) => fitSize();
 
             FormBorderStyle = FormBorderStyle.FixedToolWindow;
@@ -28,7 +27,6 @@ namespace menu
             StartPosition = FormStartPosition.Manual;
             MinimizeBox = false;
             MaximizeBox = false;
-            KeyPreview = true;
             Text = "Text";
             Controls.Add(txtInput);
             fitSize();
@@ -43,25 +41,27 @@ namespace menu
             ClientSize = new Size(Math.Max(120, Math.Min(800, sz.Width + 10)), Math.Max(sz.Height, txtInput.Font.Height) + 10);
         }
 
-        void txtInput_KeyDown(object sender, KeyEventArgs e)
+        // Enter, Umschalt+Enter und Escape kommen hier an, bevor das Textfeld sie verarbeitet
+        protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
         {
-            if (e.KeyCode == Keys.Return && e.Shift)
+            if (keyData == (Keys.Return | Keys.Shift))
             {
                 int p = txtInput.SelectionStart;
                 txtInput.Text = txtInput.Text.Insert(p, Environment.NewLine);
                 txtInput.SelectionStart = p + Environment.NewLine.Length;
-                e.SuppressKeyPress = true;
+                return true;
             }
-            else if (e.KeyCode == Keys.Return)
+            if (keyData == Keys.Return)
             {
                 DialogResult = DialogResult.OK;
-                e.SuppressKeyPress = true;
+                return true;
             }
-            else if (e.KeyCode == Keys.Escape)
+            if (keyData == Keys.Escape)
             {
                 DialogResult = DialogResult.Cancel;
-                e.SuppressKeyPress = true;
+                return true;
             }
+            return base.ProcessCmdKey(ref msg, keyData);
         }
 
         /// <summary>

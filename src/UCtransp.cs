@@ -103,9 +103,6 @@ namespace menu
             {
                 base.OnPaintBackground(e);
             }
-            catch
-            {
-            }
             finally
             {
                 paintingThrough = false;
@@ -162,24 +159,18 @@ namespace menu
 
             if (fsDragMode && IC != null)
             {
-                try
+                Point now = Control.MousePosition;
+                int x = dragStartLocation.X + now.X - dragStartScreen.X;
+                int y = dragStartLocation.Y + now.Y - dragStartScreen.Y;
+                if (IC.Parent != null)
                 {
-                    Point now = Control.MousePosition;
-                    int x = dragStartLocation.X + now.X - dragStartScreen.X;
-                    int y = dragStartLocation.Y + now.Y - dragStartScreen.Y;
-                    if (IC.Parent != null)
-                    {
-                        // nicht weiter schieben, als das Bild reicht
-                        int minX = Math.Min(0, IC.Parent.ClientSize.Width - IC.Width);
-                        int minY = Math.Min(0, IC.Parent.ClientSize.Height - IC.Height);
-                        x = Math.Max(minX, Math.Min(0, x));
-                        y = Math.Max(minY, Math.Min(0, y));
-                    }
-                    IC.Location = new Point(x, y);
+                    // nicht weiter schieben, als das Bild reicht
+                    int minX = Math.Min(0, IC.Parent.ClientSize.Width - IC.Width);
+                    int minY = Math.Min(0, IC.Parent.ClientSize.Height - IC.Height);
+                    x = Math.Max(minX, Math.Min(0, x));
+                    y = Math.Max(minY, Math.Min(0, y));
                 }
-                catch
-                {
-                }
+                IC.Location = new Point(x, y);
             }
             base.OnMouseMove(e);
         }
@@ -208,9 +199,16 @@ namespace menu
                 IC.mouse_X_Toplayer = e.X;
                 IC.mouse_Y_Toplayer = e.Y;
             }
-            // Das Rad wird nicht hier verbraucht: es geht weiter an das Panel des Displays, das den
-            // Zoom schaltet.
             base.OnMouseWheel(e);
+            // Zoom um den Mauspunkt (im Vollbild: 100% um den Mauspunkt bzw. zurück); nicht beim
+            // Kalibrieren und nicht während einer Aufnahme
+            Form1 m = mainWnd;
+            if (m == null || IC == null || e.Delta == 0 || m.Aufnahme || (display != null && display.isAtCalibration))
+                return;
+            manageMouseWheel_orZoom100(false, e.X, e.Y, e.Delta > 0);
+            // das Panel darunter soll nicht noch einmal zoomen
+            if (e is HandledMouseEventArgs)
+                ((HandledMouseEventArgs)e).Handled = true;
         }
 
         #endregion // Maus
@@ -371,22 +369,16 @@ namespace menu
             {
                 m.removeROIFilter();
                 // das eingestellte Format wieder herstellen
-                try
+                if (IC.DeviceAutoCenter != null)
+                    IC.DeviceAutoCenter.Switch = true;
+                else
                 {
-                    if (IC.DeviceAutoCenter != null)
-                        IC.DeviceAutoCenter.Switch = true;
-                    else
-                    {
-                        TIS.Imaging.VCDHelpers.VCDSwitchProperty ac = IC.findSwitch(TIS.Imaging.VCDHelpers.VCDIDs.VCDID_PartialScanOffset, TIS.Imaging.VCDHelpers.VCDIDs.VCDElement_PartialScanAutoCenter);
-                        if (ac != null)
-                            ac.Switch = true;
-                    }
-                    m.fixformat(false);
-                    m.manageChangedZoomIndex();
+                    TIS.Imaging.VCDHelpers.VCDSwitchProperty ac = IC.findSwitch(TIS.Imaging.VCDHelpers.VCDIDs.VCDID_PartialScanOffset, TIS.Imaging.VCDHelpers.VCDIDs.VCDElement_PartialScanAutoCenter);
+                    if (ac != null)
+                        ac.Switch = true;
                 }
-                catch
-                {
-                }
+                m.fixformat(false);
+                m.manageChangedZoomIndex();
             }
             Invalidate();
         }
@@ -524,26 +516,30 @@ namespace menu
         private void ctxtFormTransparent_Opening(object sender, System.ComponentModel.CancelEventArgs e)
         {
             // Häkchen und Zustände wie die Zwillinge im Hauptfenster
-            try
+            Form1 m = mainWnd;
+            if (m == null)
+                return;
+            tsmiAntialiasKont.Checked = m.cbx_Antialiasing.Checked;
+            tsmiAntialiasKont.Enabled = m.cbx_Antialiasing.Enabled;
+            tsmiHistoKont.Enabled = m.tsbtnHistogramm.Enabled;
+            tsmiMonochrom.Enabled = m.tsbtnMonochromator.Enabled;
+            tsmiPrefsRuntime.Checked = m.usePrefsForRuntime;
+            if (display != null)
             {
-                Form1 m = mainWnd;
-                if (m == null)
-                    return;
-                tsmiAntialiasKont.Checked = m.cbx_Antialiasing.Checked;
-                tsmiAntialiasKont.Enabled = m.cbx_Antialiasing.Enabled;
-                tsmiHistoKont.Enabled = m.tsbtnHistogramm.Enabled;
-                tsmiMonochrom.Enabled = m.tsbtnMonochromator.Enabled;
-                tsmiPrefsRuntime.Checked = m.usePrefsForRuntime;
-                if (display != null)
-                {
-                    tsmiMaximierenKont.Checked = display.FullScreen;
-                    tsmiButtonsize.Visible = display.FullScreen;
-                }
-                tsmiZoomCtx.Enabled = m.cbxzoom.Enabled;
+                tsmiMaximierenKont.Checked = display.FullScreen;
+                tsmiButtonsize.Visible = display.FullScreen;
+                // die Texte der Zwillinge im Menü der Anzeige (in der Sprache des Programms)
+                tsmiMaximierenKont.Text = display.tsmiVollbild.Text;
+                tsmiSnippetKont.Text = display.TSMI_Bildausschnitt.Text;
+                tsmiStackKont.Text = display.tsmiBilderstapel.Text;
+                tsmiAntialiasKont.Text = display.tsmiAntiAlias.Text;
+                tsmiHistoKont.Text = display.tsmiHistogramm.Text;
+                tsmiMonochrom.Text = display.tsmiMonochrom.Text;
             }
-            catch
-            {
-            }
+            bool eng = IC != null && IC.useEng;
+            tsmiButtonsize.Text = eng ? "Button size..." : "Schaltflächengröße...";
+            tsmiPrefsRuntime.Text = eng ? "Use preferences at runtime" : "Voreinstellungen zur Laufzeit verwenden";
+            tsmiZoomCtx.Enabled = m.cbxzoom.Enabled;
         }
 
         private void tsmiZoomCtx_Click(object sender, EventArgs e)

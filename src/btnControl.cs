@@ -175,12 +175,22 @@ namespace menu
 
         private void twinChanged(Button b)
         {
-            bool wasVisible = b.Visible;
+            bool wasShown = this.isShown(b);
             this.copyState(b);
-            if (wasVisible != b.Visible)
+            if (wasShown != this.isShown(b))
             {
                 this.arrange();
             }
+        }
+
+        /// <summary>
+        /// Whether the button belongs on the bar: its tool bar twin is available. (Button.Visible
+        /// reads false as long as the bar itself is hidden.)
+        /// </summary>
+        private bool isShown(Button b)
+        {
+            ToolStripButton tsb;
+            return this.twins.TryGetValue(b, out tsb) && tsb.Available;
         }
 
         private void copyState(Button b)
@@ -213,24 +223,38 @@ namespace menu
         }
 
         /// <summary>
-        /// Stacks the visible buttons below the close button, a sixth of the button size apart.
+        /// Stacks the shown buttons below the close button, a sixth of the button size apart; where
+        /// the parent is not high enough for one column, the buttons go on in further columns.
         /// </summary>
         private void arrange()
         {
             int margin = Math.Max(2, this.aktSize / 6);
-            int y = this.btnCloseButtons.Height + 2;
+            int top = this.btnCloseButtons.Height + 2;
+            int maxHeight = this.Parent != null ? this.Parent.ClientSize.Height - 8 : int.MaxValue;
+            int x = margin;
+            int y = top;
+            int bottom = top;
             this.SuspendLayout();
             foreach (Button b in this.myButtons)
             {
-                if (!b.Visible)
+                if (!this.isShown(b))
                 {
                     continue;
                 }
-                b.Location = new Point(margin, y);
+                if (y > top && y + b.Height + margin > maxHeight)
+                {
+                    x += this.aktSize + margin;
+                    y = top;
+                }
+                b.Location = new Point(x, y);
                 y += b.Height + margin;
+                bottom = Math.Max(bottom, y);
             }
-            int width = this.aktSize + 2 * margin;
+            int width = x + this.aktSize + margin;
             this.btnCloseButtons.Location = new Point(width - this.btnCloseButtons.Width - 1, 1);
+            // the size at once (AutoSize follows only at the next layout of a shown bar), so that
+            // checkVisibility centres the bar by its real height
+            this.Size = new Size(width, bottom);
             this.ResumeLayout(true);
         }
     }

@@ -37,7 +37,8 @@ namespace menu
             cbxFormat.Items.Add(noFormat);
             foreach (string s in formatsOf(cam))
             {
-                if (!cbxFormat.Items.Contains(s))
+                // Freie Auswahl und Bildausschnitt sind keine Formate, mit denen die Kamera startet.
+                if (!cbxFormat.Items.Contains(s) && s != Res2.T4 && s != Res2.T5)
                     cbxFormat.Items.Add(s);
             }
             if (cam.Format != null && !cbxFormat.Items.Contains(cam.Format))

@@ -193,17 +193,17 @@ namespace menu
 
         private System.Windows.Forms.Label lblKombination;
         private System.Windows.Forms.Label lblRot;
-        private System.Windows.Forms.NumericUpDown nudRot;
+        internal System.Windows.Forms.NumericUpDown nudRot;
         private System.Windows.Forms.Label lblBlau;
-        private System.Windows.Forms.NumericUpDown nudBlau;
+        internal System.Windows.Forms.NumericUpDown nudBlau;
         private System.Windows.Forms.Label lblHoriz;
-        private System.Windows.Forms.NumericUpDown nudHoriz;
+        internal System.Windows.Forms.NumericUpDown nudHoriz;
         private System.Windows.Forms.Label lblVert;
-        private System.Windows.Forms.NumericUpDown nudVert;
+        internal System.Windows.Forms.NumericUpDown nudVert;
         internal System.Windows.Forms.CheckBox cbxSaveWithCVDCorr;
         internal System.Windows.Forms.CheckBox cbxOhneRahmen;
         private System.Windows.Forms.Button btnReset;
-        private System.Windows.Forms.Button btnOK;
+        internal System.Windows.Forms.Button btnOK;
         private System.Windows.Forms.Button btnCancel;
     }
 }

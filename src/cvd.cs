@@ -110,6 +110,11 @@ namespace menu
 
         private void btnOK_Click(object sender, EventArgs e)
         {
+            // the still image shows what is saved from now on
+            if (this.IC != null)
+            {
+                this.IC.manageCVDImage(this.cbxSaveWithCVDCorr.Checked, this.Red_Value, this.Blue_Value, this.Horiz_Value, this.Vert_Value, this.cbxOhneRahmen.Checked, true);
+            }
             this.MainWnd.saveCVD();
             this.MainWnd.cvdKompensActive = !(this.Red_Value == 1 && this.Blue_Value == 1);
             this.finished = true;

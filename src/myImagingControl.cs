@@ -15,7 +15,7 @@ namespace menu
     /// Arbeitsbereich stellt, die durchsichtige Ebene (TopLayer) über dem Bild, die Anzeige mit
     /// Antialiasing (LiveBild), den Frequenzzähler und das Speichern von Bildern.
     /// </summary>
-    public class myImagingControl : TIS.Imaging.ICImagingControl, System.ComponentModel.ISupportInitialize
+    public class myImagingControl : TIS.Imaging.ICImagingControl
     {
         #region Formatlisten
 
@@ -371,6 +371,16 @@ namespace menu
                 VCDSwitchProperty expAuto = findSwitch(VCDIDs.VCDID_Exposure, VCDIDs.VCDElement_Auto);
                 if (expAuto != null)
                     setCheck(f.cbxBelichtungsautomatik, expAuto.Switch);
+                // Helligkeitsziel und längste Zeit der Automatik
+                VCDRangeProperty expRef = findRange(VCDIDs.VCDID_Exposure, VCDIDs.VCDElement_AutoReference);
+                if (expRef != null)
+                {
+                    setNud(f.nudBelichtungsautomatik, expRef.Value);
+                    setTrackbar(f.tbrBelichtungsauto, expRef.Value);
+                }
+                VCDAbsoluteValueProperty expMax = findAbsolute(VCDIDs.VCDID_Exposure, VCDIDs.VCDElement_AutoMaxValue);
+                if (expMax != null)
+                    setNud(f.nudAutoMax, (decimal)expMax.Value);
             }
             catch
             {
@@ -502,25 +512,19 @@ namespace menu
         /// </summary>
         internal void countFrameRate(object sender, EventArgs e)
         {
-            try
+            DateTime now = DateTime.Now;
+            double seconds = (now - lastTick).TotalSeconds;
+            int frames = framesSinceTick;
+            framesSinceTick = 0;
+            lastTick = now;
+            if (AppWnd == null || seconds <= 0)
+                return;
+            if (!LiveVideoRunning)
             {
-                DateTime now = DateTime.Now;
-                double seconds = (now - lastTick).TotalSeconds;
-                int frames = framesSinceTick;
-                framesSinceTick = 0;
-                lastTick = now;
-                if (AppWnd == null || seconds <= 0)
-                    return;
-                if (!LiveVideoRunning)
-                {
-                    AppWnd.tSpLabelFrequenz.Text = "";
-                    return;
-                }
-                AppWnd.tSpLabelFrequenz.Text = AppWnd.showFrameRate(frames / seconds);
+                AppWnd.tSpLabelFrequenz.Text = "";
+                return;
             }
-            catch
-            {
-            }
+            AppWnd.tSpLabelFrequenz.Text = AppWnd.showFrameRate(frames / seconds);
         }
 
         /// <summary>
@@ -565,43 +569,38 @@ namespace menu
         /// </summary>
         internal void myImageAvailable(object sender, ImageAvailableEventArgs e)
         {
-            if (!antialiasDisplay || LivePause || FreezeFrameActive)
+            // im Standbild liefert der Freeze-Filter immer dasselbe Bild
+            if (!antialiasDisplay || LivePause)
                 return;
             // doppelt angemeldet (Antialias-Blocker): jedes Bild nur einmal
             if (e.bufferIndex == lastAntialiasFrame)
                 return;
             lastAntialiasFrame = e.bufferIndex;
-            try
+            ImageBuffer buffer = e.ImageBuffer;
+            if (buffer == null)
+                return;
+            Size s = LiveDisplaySize;
+            if (s.Width <= 0 || s.Height <= 0)
+                return;
+            using (Bitmap frame = buffer.Bitmap)
             {
-                ImageBuffer buffer = e.ImageBuffer;
-                if (buffer == null)
-                    return;
-                Size s = LiveDisplaySize;
-                if (s.Width <= 0 || s.Height <= 0)
-                    return;
-                using (Bitmap frame = buffer.Bitmap)
+                if (antialiasBitmap == null || antialiasBitmap.Size != s)
                 {
-                    if (antialiasBitmap == null || antialiasBitmap.Size != s)
-                    {
-                        LiveBild.Image = null;
-                        if (antialiasBitmap != null)
-                            antialiasBitmap.Dispose();
-                        antialiasBitmap = new Bitmap(s.Width, s.Height, PixelFormat.Format32bppRgb);
-                    }
-                    using (Graphics g = Graphics.FromImage(antialiasBitmap))
-                    {
-                        g.InterpolationMode = InterpolationMode.HighQualityBicubic;
-                        g.PixelOffsetMode = PixelOffsetMode.HighQuality;
-                        g.DrawImage(frame, new Rectangle(0, 0, s.Width, s.Height));
-                    }
+                    LiveBild.Image = null;
+                    if (antialiasBitmap != null)
+                        antialiasBitmap.Dispose();
+                    antialiasBitmap = new Bitmap(s.Width, s.Height, PixelFormat.Format32bppRgb);
                 }
-                LiveBild.Image = antialiasBitmap;
-                if (TopLayer != null)
-                    TopLayer.Invalidate();
+                using (Graphics g = Graphics.FromImage(antialiasBitmap))
+                {
+                    g.InterpolationMode = InterpolationMode.HighQualityBicubic;
+                    g.PixelOffsetMode = PixelOffsetMode.HighQuality;
+                    g.DrawImage(frame, new Rectangle(0, 0, s.Width, s.Height));
+                }
             }
-            catch
-            {
-            }
+            LiveBild.Image = antialiasBitmap;
+            if (TopLayer != null)
+                TopLayer.Invalidate();
         }
 
         /// <summary>
@@ -635,13 +634,7 @@ namespace menu
             base.OnPaint(e);
             if (antialiasDisplay && LiveBild.Image != null)
             {
-                try
-                {
-                    e.Graphics.DrawImageUnscaled(LiveBild.Image, LiveDisplayPosition);
-                }
-                catch
-                {
-                }
+                e.Graphics.DrawImageUnscaled(LiveBild.Image, LiveDisplayPosition);
             }
         }
 
@@ -743,25 +736,165 @@ namespace menu
 
         #region CVD
 
+        private Bitmap cvdOriginal;              // das Standbild vor der Farbsaumkompensation
+
         /// <summary>
         /// Farbsaumkompensation des Bildes: Rot- und Blaukanal werden um die Bildmitte skaliert
         /// (red, blue) und verschoben (horiz, verti).
+        /// Korrigiert wird das Standbild (freeze: das Bild wird dafür eingefroren), jedes Mal
+        /// ausgehend vom unkorrigierten Standbild; activate false zeigt dieses wieder. Wo Rot- oder
+        /// Blaukanal keine Vorlage haben, bleibt ein grauer Rand; startPointCVDImage und
+        /// sizeCVDImage geben das Bild ohne ihn an (saveWithoutBorder: so wird es gespeichert).
         /// </summary>
         internal void manageCVDImage(bool activate, double red, double blue, int horiz, int verti, bool saveWithoutBorder, bool freeze)
         {
-            throw new NotImplementedException();
+            if (!DeviceValid)
+                return;
+            if (freeze && !FreezeFrameActive && AppWnd != null)
+                AppWnd.ManageImageFreezing(true, false, true, false, false);
+            if (!FreezeFrameActive)
+                return;
+            if (cvdOriginal == null)
+                cvdOriginal = stillImage();
+            if (cvdOriginal == null)
+                return;
+            save_CVD_Corrected_Image_Without_Border = saveWithoutBorder;
+            if (activate && !(red == 1 && blue == 1 && horiz == 0 && verti == 0))
+            {
+                Rectangle inner;
+                using (Bitmap corrected = correctCVD(cvdOriginal, red, blue, horiz, verti, out inner))
+                    showStill(corrected);
+                startPointCVDImage = inner.Location;
+                sizeCVDImage = inner.Size;
+                still_Image_Is_CVD_Corrected = true;
+            }
+            else
+            {
+                showStill(cvdOriginal);
+                still_Image_Is_CVD_Corrected = false;
+            }
+        }
+
+        /// <summary>
+        /// Das Standbild wird freigegeben (Livebild) oder durch ein anderes ersetzt: es gibt keine
+        /// Farbsaumkompensation mehr.
+        /// </summary>
+        internal void resetCVDImage()
+        {
+            if (cvdOriginal != null)
+                cvdOriginal.Dispose();
+            cvdOriginal = null;
+            still_Image_Is_CVD_Corrected = false;
+        }
+
+        /// <summary>
+        /// Rot- und Blaukanal skaliert (um die Bildmitte) und verschoben gegen Grün; inner ist der
+        /// Teil, in dem beide Kanäle eine Vorlage haben, außerhalb ist das Bild grau.
+        /// </summary>
+        internal static unsafe Bitmap correctCVD(Bitmap src, double red, double blue, int horiz, int verti, out Rectangle inner)
+        {
+            int w = src.Width, h = src.Height;
+            double cx = (w - 1) / 2.0, cy = (h - 1) / 2.0;
+            // Zielpunkt p hat seine Vorlage bei c + (p - shift - c) / scale
+            int x0 = (int)Math.Ceiling(Math.Max(0, Math.Max(cx + horiz - cx * red, cx + horiz - cx * blue)));
+            int x1 = (int)Math.Floor(Math.Min(w - 1, Math.Min(cx + horiz + (w - 1 - cx) * red, cx + horiz + (w - 1 - cx) * blue)));
+            int y0 = (int)Math.Ceiling(Math.Max(0, Math.Max(cy + verti - cy * red, cy + verti - cy * blue)));
+            int y1 = (int)Math.Floor(Math.Min(h - 1, Math.Min(cy + verti + (h - 1 - cy) * red, cy + verti + (h - 1 - cy) * blue)));
+            inner = x1 >= x0 && y1 >= y0 ? new Rectangle(x0, y0, x1 - x0 + 1, y1 - y0 + 1) : Rectangle.Empty;
+
+            Bitmap result = new Bitmap(w, h, PixelFormat.Format24bppRgb);
+            BitmapData sd = src.LockBits(new Rectangle(0, 0, w, h), ImageLockMode.ReadOnly, PixelFormat.Format24bppRgb);
+            BitmapData dd = result.LockBits(new Rectangle(0, 0, w, h), ImageLockMode.WriteOnly, PixelFormat.Format24bppRgb);
+            try
+            {
+                byte* s0 = (byte*)sd.Scan0;
+                byte* d0 = (byte*)dd.Scan0;
+                for (int y = 0; y < h; y++)
+                {
+                    byte* srow = s0 + (long)y * sd.Stride;
+                    byte* d = d0 + (long)y * dd.Stride;
+                    bool rowInside = y >= y0 && y <= y1;
+                    double ryR = cy + (y - verti - cy) / red;
+                    double ryB = cy + (y - verti - cy) / blue;
+                    for (int x = 0; x < w; x++, d += 3)
+                    {
+                        if (!rowInside || x < x0 || x > x1)
+                        {
+                            d[0] = d[1] = d[2] = 128;
+                            continue;
+                        }
+                        d[0] = sample(s0, sd.Stride, w, h, cx + (x - horiz - cx) / blue, ryB, 0);
+                        d[1] = srow[x * 3 + 1];
+                        d[2] = sample(s0, sd.Stride, w, h, cx + (x - horiz - cx) / red, ryR, 2);
+                    }
+                }
+            }
+            finally
+            {
+                src.UnlockBits(sd);
+                result.UnlockBits(dd);
+            }
+            return result;
+        }
+
+        /// <summary>Bilinear gelesener Wert eines Kanals (0 blau, 2 rot) an einer Stelle des Bildes.</summary>
+        private static unsafe byte sample(byte* s0, int stride, int w, int h, double x, double y, int channel)
+        {
+            x = Math.Max(0, Math.Min(w - 1, x));
+            y = Math.Max(0, Math.Min(h - 1, y));
+            int xi = Math.Min(w - 2, (int)x), yi = Math.Min(h - 2, (int)y);
+            if (xi < 0) xi = 0;
+            if (yi < 0) yi = 0;
+            double fx = Math.Min(1, x - xi), fy = Math.Min(1, y - yi);
+            byte* p = s0 + (long)yi * stride + xi * 3 + channel;
+            int xs = w > 1 ? 3 : 0;
+            int ys = h > 1 ? stride : 0;
+            double top = p[0] + (p[xs] - p[0]) * fx;
+            double bottom = p[ys] + (p[ys + xs] - p[ys]) * fx;
+            return (byte)(top + (bottom - top) * fy + 0.5);
+        }
+
+        /// <summary>
+        /// Das angezeigte Bild (das zuletzt geholte) als neue Bitmap; das Live-Video wird dafür
+        /// angehalten, so dass es stehen bleibt.
+        /// </summary>
+        internal Bitmap stillImage()
+        {
+            ICLiveStop();
+            bool continuous = LiveCaptureContinuous;
+            LiveCaptureContinuous = true;
+            try
+            {
+                ImageBuffer b = ImageActiveBuffer;
+                return b == null ? null : b.Bitmap;
+            }
+            finally
+            {
+                LiveCaptureContinuous = continuous;
+            }
+        }
+
+        /// <summary>
+        /// Zeigt ein berechnetes Bild als Standbild: ein Bild wird durch einen Filter geholt, der
+        /// das Kamerabild durch dieses ersetzt (bei angehaltenem Live-Video).
+        /// </summary>
+        internal void showStill(Bitmap picture)
+        {
+            ICLiveStop();
+            FrameFilter still = FrameFilterCreate(new StillImageFilter(picture));
+            DeviceFrameFilters.Add(still);
+            try
+            {
+                MemorySnapImage();
+            }
+            finally
+            {
+                DeviceFrameFilters.Remove(still);
+            }
+            Invalidate(true);
         }
 
         #endregion // CVD
-
-        // Die Designer rahmen ihre Einstellungen mit BeginInit/EndInit ein.
-        void System.ComponentModel.ISupportInitialize.BeginInit()
-        {
-        }
-
-        void System.ComponentModel.ISupportInitialize.EndInit()
-        {
-        }
 
         protected override void Dispose(bool disposing)
         {

@@ -43,14 +43,16 @@ namespace TIS.Imaging
 	}
 
 	/// <summary>Writes an AVI 1.0 file: RIFF 'AVI ', hdrl (avih, strl with strh 'vids'/'DIB ' and a
-	/// 24-bit BITMAPINFOHEADER), movi with '00db' frames (bottom-up rows), idx1.</summary>
+	/// 24-bit BITMAPINFOHEADER), movi with '00db' frames (bottom-up rows), idx1. The frame rate
+	/// written on closing is the one the frames came at, so the video lasts as long as the recording.</summary>
 	internal sealed class AviWriter : IDisposable
 	{
 		const long MaxFileSize = 2000L * 1024 * 1024;
 		readonly FileStream fs;
 		readonly BinaryWriter w;
 		readonly int width, height, frameSize, stride;
-		readonly long riffSizePos, avihFramesPos, strhLengthPos, moviSizePos, moviStart;
+		readonly long riffSizePos, avihFramesPos, strhLengthPos, moviSizePos, moviStart, avihRatePos, strhRatePos;
+		readonly System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
 		readonly MemoryStream index = new MemoryStream();
 		readonly byte[] row;
 		int frames;
@@ -69,12 +71,14 @@ namespace TIS.Imaging
 			Fcc("RIFF"); riffSizePos = fs.Position; w.Write(0); Fcc("AVI ");
 			Fcc("LIST"); w.Write(4 + 8 + 56 + 8 + 4 + 8 + 56 + 8 + 40); Fcc("hdrl");
 			Fcc("avih"); w.Write(56);
+			avihRatePos = fs.Position;
 			w.Write(usPerFrame); w.Write((int)(frameSize * Math.Max(1, fps))); w.Write(0); w.Write(0x10 /* AVIF_HASINDEX */);
 			avihFramesPos = fs.Position; w.Write(0); w.Write(0); w.Write(1); w.Write(frameSize);
 			w.Write(width); w.Write(height); w.Write(0); w.Write(0); w.Write(0); w.Write(0);
 			Fcc("LIST"); w.Write(4 + 8 + 56 + 8 + 40); Fcc("strl");
 			Fcc("strh"); w.Write(56);
 			Fcc("vids"); Fcc("DIB "); w.Write(0); w.Write((short)0); w.Write((short)0); w.Write(0);
+			strhRatePos = fs.Position;
 			w.Write(1000); w.Write(rate); w.Write(0);
 			strhLengthPos = fs.Position; w.Write(0); w.Write(frameSize); w.Write(-1); w.Write(0);
 			w.Write((short)0); w.Write((short)0); w.Write((short)width); w.Write((short)height);
@@ -128,6 +132,13 @@ namespace TIS.Imaging
 			fs.Position = moviSizePos; w.Write((int)(moviEnd - moviStart));
 			fs.Position = avihFramesPos; w.Write(frames);
 			fs.Position = strhLengthPos; w.Write(frames);
+			double seconds = clock.Elapsed.TotalSeconds;
+			if (frames > 1 && seconds > 0)
+			{
+				double fps = frames / seconds;
+				fs.Position = avihRatePos; w.Write((int)Math.Round(1e6 / fps)); w.Write((int)(frameSize * Math.Max(1, fps)));
+				fs.Position = strhRatePos; w.Write(1000); w.Write((int)Math.Round(fps * 1000));
+			}
 			w.Flush();
 			fs.Dispose();
 		}

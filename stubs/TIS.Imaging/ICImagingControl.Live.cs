@@ -15,6 +15,7 @@ namespace TIS.Imaging
 	public partial class ICImagingControl
 	{
 		const int MinInterval = 66;          // at most about 15 computed frames per second
+		const double Vignette = 0.25;        // light lost towards the corners: 2 * 0.25 = 50 %
 
 		Timer timer;
 		bool live;
@@ -105,11 +106,21 @@ namespace TIS.Imaging
 		void OnFrameTimer()
 		{
 			if (!live || device == null) return;
-			if (!ProduceFrame()) return;
-			if (avi != null) avi.Write(lastFrame.Data, lastFrame.FrameType);
-			// children too: a transparent layer over the control shows the image through
-			if (LiveDisplay && !LivePause) Invalidate(true);
-			ImageAvailable?.Invoke(this, new ImageAvailableEventArgs(this, frameCounter));
+			// the interval counts from the end of a frame, so frames that take longer than the
+			// interval (slow filters, a busy machine) still leave the UI thread time for its messages
+			timer.Stop();
+			try
+			{
+				if (!ProduceFrame()) return;
+				if (avi != null) avi.Write(lastFrame.Data, lastFrame.FrameType);
+				// children too: a transparent layer over the control shows the image through
+				if (LiveDisplay && !LivePause) Invalidate(true);
+				ImageAvailable?.Invoke(this, new ImageAvailableEventArgs(this, frameCounter));
+			}
+			finally
+			{
+				if (live) timer.Start();
+			}
 		}
 
 		// ---- frame computation ----------------------------------------------------------------
@@ -188,12 +199,20 @@ namespace TIS.Imaging
 			bool flipH = s.IsOn(VCDIDs.VCDID_FlipHorizontal, VCDIDs.VCDElement_Value);
 			bool flipV = s.IsOn(VCDIDs.VCDID_FlipVertical, VCDIDs.VCDElement_Value);
 
+			// the illumination falls off towards the sensor's corners (vignette: 50 % there), as
+			// a microscope's often does; this is what deshading evens out
 			int[] col = new int[W];
+			int[] vigX = new int[W];
 			for (int x = 0; x < W; x++)
 			{
 				int sx = Math.Min(SW - 1, ox + (flipH ? W - 1 - x : x) * bin);
 				col[x] = sx * 3;
+				double dx = (sx - SW / 2.0) / (SW / 2.0);
+				vigX[x] = (int)(1024 * Vignette * dx * dx);
 			}
+			// TIS_IMAGING_EMPTY_FIELD=1: the slide is taken away, the camera sees the bare light
+			bool emptyField = Environment.GetEnvironmentVariable("TIS_IMAGING_EMPTY_FIELD") == "1";
+			byte[] bareLight = { 229, 211, 222 };
 
 			// look-up tables: brightness of exposure and gain, white balance, gamma, black level
 			double exposure = s.Get(VCDIDs.VCDID_Exposure, VCDIDs.VCDElement_Value);
@@ -223,6 +242,8 @@ namespace TIS.Imaging
 			fixed (byte* scene0 = scene.Pixels)
 			fixed (int* colp = col)
 			fixed (byte* lr = lutR, lg = lutG, lb = lutB)
+			fixed (byte* bare = bareLight)
+			fixed (int* vx = vigX)
 			{
 				byte* dst = frame.Ptr;
 				for (int y = 0; y < H; y++)
@@ -232,10 +253,13 @@ namespace TIS.Imaging
 					byte* srow = scene0 + (long)sy * SW * 3;
 					byte* d = dst + (long)y * W * bpp;
 					bool measure = (y & 15) == 0;
+					double dy = (sy - SH / 2.0) / (SH / 2.0);
+					int vRow = 1024 - (int)(1024 * Vignette * dy * dy);
 					for (int x = 0; x < W; x++)
 					{
-						byte* p = srow + colp[x];
-						int B = lb[p[0]], G = lg[p[1]], R = lr[p[2]];
+						byte* p = emptyField ? bare : srow + colp[x];
+						int v = vRow - vx[x];
+						int B = lb[(p[0] * v) >> 10], G = lg[(p[1] * v) >> 10], R = lr[(p[2] * v) >> 10];
 						if (colourMatrix)
 						{
 							int r2 = (m[0] * R + m[1] * G + m[2] * B) >> 10;
@@ -261,7 +285,7 @@ namespace TIS.Imaging
 
 			// a few small organisms swim through the specimen, so every frame differs
 			int unit = Math.Max(4, Math.Min(SW, SH) / 40);
-			for (int i = 0; i < 4; i++)
+			for (int i = 0; i < (emptyField ? 0 : 4); i++)
 			{
 				double ph = frameCounter * 0.04 * (1 + i * 0.37);
 				int cx = (int)(SW * (0.5 + 0.4 * Math.Sin(ph + i * 1.7)));

@@ -8,8 +8,12 @@ using TIS.Imaging.VCDHelpers;
 
 namespace TIS.Imaging
 {
-	public partial class ICImagingControl : UserControl
+	public partial class ICImagingControl : UserControl, System.ComponentModel.ISupportInitialize
 	{
+		// The program's designers frame their settings with BeginInit/EndInit.
+		void System.ComponentModel.ISupportInitialize.BeginInit() { }
+		void System.ComponentModel.ISupportInitialize.EndInit() { }
+
 		/// <summary>Arguments of ImageAvailable: the frame just grabbed.</summary>
 		public class ImageAvailableEventArgs : EventArgs
 		{
