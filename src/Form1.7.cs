@@ -20,12 +20,20 @@ public partial class Form1 : Form
         /// <summary>
         /// Unter Mono setzt ein modaler Dialog Enabled des Hauptfensters (Windows sperrt nur das
         /// Fenster); die EnabledChanged-Handler der Kinder sollen das wie unter Windows nicht sehen.
-        /// Der Code des Programms selbst setzt Enabled des Hauptfensters nie. Neu gezeichnet wird
-        /// trotzdem, sonst bleiben Menue und Steuerelemente nach dem Dialog grau.
+        /// Der Code des Programms selbst setzt Enabled des Hauptfensters nie. Was waehrend des
+        /// Dialogs grau gezeichnet wurde, wird danach neu gezeichnet.
         /// </summary>
         protected override void OnEnabledChanged(EventArgs e)
         {
-            Invalidate(true);
+            if (Enabled)
+                invalidateAll(this);
+        }
+
+        private static void invalidateAll(Control c)
+        {
+            c.Invalidate();
+            foreach (Control child in c.Controls)
+                invalidateAll(child);
         }
 
         #region Standby

@@ -21,7 +21,45 @@ namespace Mikroskop.Tests
         static Form1 Start()
         {
             TestApp.NewConfigFolder();
-            return TestApp.StartWithCamera(out _);
+            var form = TestApp.StartWithCamera(out _);
+            // the camera keeps its values while the test process runs: each test begins at its defaults
+            CameraDefaults(form);
+            form.icImagingControl1.initCamValues(form);
+            return form;
+        }
+
+        static void End(Form1 form)
+        {
+            CameraDefaults(form);
+            form.Close();
+        }
+
+        static void CameraDefaults(Form1 f)
+        {
+            var items = f.icImagingControl1.VCDPropertyItems;
+            string[][] values =
+            {
+                new[] { VCDIDs.VCDID_Brightness, VCDIDs.VCDElement_Value }, new[] { VCDIDs.VCDID_Exposure, VCDIDs.VCDElement_Value },
+                new[] { VCDIDs.VCDID_Exposure, VCDIDs.VCDElement_AutoReference }, new[] { VCDIDs.VCDID_Exposure, VCDIDs.VCDElement_AutoMaxValue },
+                new[] { VCDIDs.VCDID_Gain, VCDIDs.VCDElement_Value }, new[] { VCDIDs.VCDID_WhiteBalance, VCDIDs.VCDElement_WhiteBalanceRed },
+                new[] { VCDIDs.VCDID_WhiteBalance, VCDIDs.VCDElement_WhiteBalanceGreen }, new[] { VCDIDs.VCDID_WhiteBalance, VCDIDs.VCDElement_WhiteBalanceBlue },
+                new[] { VCDIDs.VCDID_Hue, VCDIDs.VCDElement_Value }, new[] { VCDIDs.VCDID_Saturation, VCDIDs.VCDElement_Value },
+                new[] { VCDIDs.VCDID_Gamma, VCDIDs.VCDElement_Value }, new[] { VCDIDs.VCDID_Sharpness, VCDIDs.VCDElement_Value },
+                new[] { VCDIDs.VCDID_Denoise, VCDIDs.VCDElement_Value },
+            };
+            foreach (string[] v in values)
+            {
+                var p = (VCDAbsoluteValueProperty)items.FindInterface(v[0], v[1], VCDIDs.VCDInterface_AbsoluteValue);
+                p.Value = p.Default;
+            }
+            string[][] switches =
+            {
+                new[] { VCDIDs.VCDID_Exposure, VCDIDs.VCDElement_Auto }, new[] { VCDIDs.VCDID_Gain, VCDIDs.VCDElement_Auto },
+                new[] { VCDIDs.VCDID_WhiteBalance, VCDIDs.VCDElement_Auto }, new[] { VCDIDs.VCDID_ColorEnhancement, VCDIDs.VCDElement_Value },
+                new[] { VCDIDs.VCDID_FlipHorizontal, VCDIDs.VCDElement_Value }, new[] { VCDIDs.VCDID_FlipVertical, VCDIDs.VCDElement_Value },
+            };
+            foreach (string[] v in switches)
+                ((VCDSwitchProperty)items.FindInterface(v[0], v[1], VCDIDs.VCDInterface_Switch)).Switch = false;
         }
 
         /// <summary>Mean red, green and blue of the live image (a grid of samples).</summary>
@@ -97,7 +135,7 @@ namespace Mikroskop.Tests
                 Assert.False(form.SpContainer.Panel1Collapsed);
                 Assert.Equal(0, form.TbControlKamera.SelectedIndex);
             }
-            finally { form.Close(); }
+            finally { End(form); }
         }
 
         [Fact]
@@ -128,7 +166,7 @@ namespace Mikroskop.Tests
                 Assert.Equal(0.04, Exposure(form), 4);
                 Assert.Equal((int)(Math.Log(0.04, 2.036) * 5), form.tbrBelichtung.Value);
             }
-            finally { form.Close(); }
+            finally { End(form); }
         }
 
         [Fact]
@@ -186,7 +224,7 @@ namespace Mikroskop.Tests
                     TestApp.Pump(200);
                 Assert.True(Exposure(form) > 0.004, "the bar's button lengthened the time");
             }
-            finally { form.Close(); }
+            finally { End(form); }
         }
 
         [Fact]
@@ -201,7 +239,7 @@ namespace Mikroskop.Tests
                 Assert.Equal("300", form.lbl_dB.Text);
                 Assert.True(Grey(Mean(form)) > before + 20);
             }
-            finally { form.Close(); }
+            finally { End(form); }
         }
 
         [Fact]
@@ -249,7 +287,7 @@ namespace Mikroskop.Tests
                 TestApp.Pump(2500);
                 Assert.Equal(Range(form, VCDIDs.VCDID_WhiteBalance, VCDIDs.VCDElement_WhiteBalanceRed).Value, form.tbrWb_rot_dfk41.Value);
             }
-            finally { form.Close(); }
+            finally { End(form); }
         }
 
         [Fact]
@@ -273,13 +311,16 @@ namespace Mikroskop.Tests
                 float z = ic.LiveDisplayZoomFactor;
                 var m = typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
                 m.Invoke(layer, new object[] { new MouseEventArgs(MouseButtons.Left, 1, (int)(x * z), (int)(y * z), 0) });
-                for (int i = 0; i < 40; i++)
+                Color after = c;
+                for (int i = 0; i < 60 && !(Math.Abs(after.R - after.G) <= 4 && Math.Abs(after.B - after.G) <= 4); i++)
+                {
                     TestApp.Pump(500);
-                Color after = Pixel(form, x, y);
+                    after = Pixel(form, x, y);
+                }
                 Assert.True(Math.Abs(after.R - after.G) <= 4 && Math.Abs(after.B - after.G) <= 4, "grey after: " + after);
                 Assert.Equal(form.TbrWb_rot.Value, Range(form, VCDIDs.VCDID_WhiteBalance, VCDIDs.VCDElement_WhiteBalanceRed).Value);
             }
-            finally { form.Close(); }
+            finally { End(form); }
         }
             [Fact]
         public void HueSaturationAndTheirNeutralButtonsAndColourEnhancementActOnTheCamera()
@@ -314,7 +355,7 @@ namespace Mikroskop.Tests
                 form.cbxFarbaufbesserung.Checked = false;
                 Assert.False(Switch(form, VCDIDs.VCDID_ColorEnhancement, VCDIDs.VCDElement_Value).Switch);
             }
-            finally { form.Close(); }
+            finally { End(form); }
         }
 
         [Fact]
@@ -356,7 +397,7 @@ namespace Mikroskop.Tests
                 Assert.NotNull(dlg);
                 Assert.Equal(new[] { 45, 45, 80, 80, 100 }, new[] { after045, slider045, after80, work80, after100 });
             }
-            finally { form.Close(); }
+            finally { End(form); }
         }
 
         [Fact]
@@ -383,7 +424,7 @@ namespace Mikroskop.Tests
                 Assert.Equal(0, Range(form, VCDIDs.VCDID_Denoise).Value);
                 Assert.False(form.MeasureDisplay.tsmiEntrauschen.Checked);
             }
-            finally { form.Close(); }
+            finally { End(form); }
         }
 
         /// <summary>Share of grid points where b shows a's pixel mirrored.</summary>
@@ -449,7 +490,7 @@ namespace Mikroskop.Tests
                 form.deactivateMonochromator();
                 Assert.False(d.tsmiMonochrom.Checked);
             }
-            finally { form.Close(); }
+            finally { End(form); }
         }
 
         [Fact]
@@ -472,7 +513,7 @@ namespace Mikroskop.Tests
                 form.TbControlKamera.SelectedIndex = 0;
                 Slide(form.tbrVerstaerkung, 200);
             }
-            finally { form.Close(); }
+            finally { form.Close(); } // the camera keeps its values
 
             var again = TestApp.StartWithCamera(out _);
             try
@@ -486,7 +527,7 @@ namespace Mikroskop.Tests
                 Assert.Equal(70, again.tbrGamma.Value);
                 Assert.Equal(200, again.tbrVerstaerkung.Value);
             }
-            finally { again.Close(); }
+            finally { End(again); }
         }
     }
 }

@@ -23,7 +23,7 @@ namespace Mikroskop.Tests
             var form = TestApp.StartWithCamera(out _);
             try
             {
-                CreateScope(form, "Axio", "PL", "  2x", "  4x", "  2x");
+                CreateScope(form, "Axio", "PL", "2x", "4x", "2x");
 
                 Assert.Contains("Axio", form.cbxMikroskop.Items.Cast<object>());
                 Assert.Equal("Axio...", form.tsmiMikroskopkonfiguration.DropDownItems[0].Text);
@@ -55,23 +55,24 @@ namespace Mikroskop.Tests
             {
                 string asked = null;
                 bool okWithUsedDescription = true;
+                int afterCancel = -1;
                 TestApp.WhileDialog<cfgMicroscope>(Item(form, "neuToolStripMenuItem").PerformClick, dlg =>
                 {
                     if (asked != null) return false;   // the timer ticks again while the question is open
                     asked = "";
                     dlg.txtMikDescription.Text = "Leica";
-                    AddObjective(dlg, "  10x");
+                    AddObjective(dlg, "10x");
                     // the same magnification: the question comes; Cancel adds nothing
-                    AddObjective(dlg, "  10x", q => { asked = q.Text; q.CancelButton.PerformClick(); });
-                    Assert.Single(dlg.helper.lenses);
+                    AddObjective(dlg, "10x", q => { asked = q.Text; q.CancelButton.PerformClick(); });
+                    afterCancel = dlg.helper.lenses.Count;
                     // OK: with a description of its own
-                    AddObjective(dlg, "  10x", q =>
+                    AddObjective(dlg, "10x", q =>
                     {
                         Find<TextBox>(q, "txtBeschreibung").Text = "PL";
                         q.AcceptButton.PerformClick();
                     });
                     // a description that is there already is refused
-                    AddObjective(dlg, "  10x", q =>
+                    AddObjective(dlg, "10x", q =>
                     {
                         Find<TextBox>(q, "txtBeschreibung").Text = "PL";
                         okWithUsedDescription = Find<Button>(q, "btnOK").Enabled;
@@ -83,6 +84,7 @@ namespace Mikroskop.Tests
                     return true;
                 });
 
+                Assert.Equal(1, afterCancel);
                 Assert.EndsWith("(10x)", asked);
                 Assert.False(okWithUsedDescription);
                 var scope = (Microscope)form.Microscopes[0];
@@ -102,20 +104,22 @@ namespace Mikroskop.Tests
             var form = TestApp.StartWithCamera(out _);
             try
             {
-                CreateScope(form, "Axio", "PL", "  2x", "  4x", "  2x");
+                CreateScope(form, "Axio", "PL", "2x", "4x", "2x");
                 form.cbxMikroskop.SelectedIndex = 0;
                 form.cbxObjektiv.SelectedIndex = 1;
 
                 // its own menu entry opens it with its values; a second factor and the mirror are added
+                string[] shown = null;
                 TestApp.WhileDialog<cfgMicroscope>(form.tsmiMikroskopkonfiguration.DropDownItems[0].PerformClick, dlg =>
                 {
-                    Assert.Equal(new[] { "2x", "2x", "4x" }, Find<ListBox>(dlg, "lstObjectives").Items.Cast<string>().Select(s => s.Trim()));
+                    shown = Find<ListBox>(dlg, "lstObjectives").Items.Cast<string>().Select(s => s.Trim()).ToArray();
                     Find<TextBox>(dlg, "txtZusatz").Text = "2";
                     Find<Button>(dlg, "btnZusatz").PerformClick();
                     Find<CheckBox>(dlg, "cbxMirror").Checked = true;
                     Find<Button>(dlg, "btnSpeichern").PerformClick();
                     return true;
                 });
+                Assert.Equal(new[] { "2x", "2x", "4x" }, shown);
                 var scope = (Microscope)form.Microscopes[0];
                 Assert.Equal(2, scope.intermediateFactors.Count);
                 Assert.Same(scope, form.TheScope);
@@ -154,8 +158,8 @@ namespace Mikroskop.Tests
             Calibration cal;
             try
             {
-                CreateScope(form, "Axio", "PL", "  2x", "  4x", "  2x");
-                CreateScope(form, "Zeiss", null, "  10x");
+                CreateScope(form, "Axio", "PL", "2x", "4x", "2x");
+                CreateScope(form, "Zeiss", null, "10x");
                 form.cbxMikroskop.SelectedIndex = form.cbxMikroskop.Items.IndexOf("Axio");
                 form.cbxObjektiv.SelectedIndex = 1;
                 cal = form.Calibrations.Set(form.getCalibrationString(), 0.25);
@@ -196,7 +200,7 @@ namespace Mikroskop.Tests
             var form = TestApp.StartWithCamera(out _);
             try
             {
-                CreateScope(form, "Axio", "PL", "  2x", "  4x", "  2x");
+                CreateScope(form, "Axio", "PL", "2x", "4x", "2x");
                 form.cbxMikroskop.SelectedIndex = 0;
                 form.cbxObjektiv.SelectedIndex = 1;
                 var cam = (GenericCam)form.IEEECams[0];
@@ -227,7 +231,7 @@ namespace Mikroskop.Tests
             CultureInfo culture = Thread.CurrentThread.CurrentCulture;
             try
             {
-                CreateScope(form, "Axio", "PL", "  2x", "  4x", "  2x");
+                CreateScope(form, "Axio", "PL", "2x", "4x", "2x");
                 form.cbxMikroskop.SelectedIndex = 0;
                 form.cbxObjektiv.SelectedIndex = 0;
                 string plain = form.getCalibrationString();
@@ -290,7 +294,7 @@ namespace Mikroskop.Tests
         static void AddObjective(cfgMicroscope dlg, string item, Action<FormObjektivvergleich> question = null)
         {
             var list = Find<ListBox>(dlg, "lstSelObjectives");
-            list.SelectedIndex = list.Items.IndexOf(item);
+            list.SelectedIndex = list.Items.Cast<string>().ToList().FindIndex(s => s.Trim() == item);
             Action click = Find<Button>(dlg, "btnObjective").PerformClick;
             if (question == null)
                 click();
