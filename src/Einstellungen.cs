@@ -59,11 +59,6 @@ namespace menu
             showValues();
         }
 
-        private static string L(string de, string en)
-        {
-            return Thread.CurrentThread.CurrentUICulture.TwoLetterISOLanguageName == "de" ? de : en;
-        }
-
         private void showValues()
         {
             cbxShowRuler.Checked = Werte.ShowRuler;
@@ -226,10 +221,10 @@ namespace menu
         private void InitializeComponent()
         {
             tabs = new TabControl();
-            tpAnsicht = new TabPage(L("Ansicht", "View"));
-            tpMessen = new TabPage(L("Messen", "Measuring"));
-            tpZaehlen = new TabPage(L("Zählen", "Counting"));
-            tpAllgemein = new TabPage(L("Allgemein", "General"));
+            tpAnsicht = new TabPage(Form1.textDeEn("Ansicht", "View"));
+            tpMessen = new TabPage(Form1.textDeEn("Messen", "Measuring"));
+            tpZaehlen = new TabPage(Form1.textDeEn("Zählen", "Counting"));
+            tpAllgemein = new TabPage(Form1.textDeEn("Allgemein", "General"));
             btnOK = new Button();
             btnAbbrechen = new Button();
             SuspendLayout();
@@ -240,13 +235,13 @@ namespace menu
             tabs.TabPages.AddRange(new TabPage[] { tpAnsicht, tpMessen, tpZaehlen, tpAllgemein });
 
             row = 0;
-            cbxShowRuler = check(tpAnsicht, "cbxShowRuler", L("Lineal anzeigen", "Show ruler"));
-            cbxShowWorkBench = check(tpAnsicht, "cbxShowWorkBench", L("Arbeitsbereich anzeigen", "Show work area"));
-            cbxVollbild = check(tpAnsicht, "cbxVollbild", L("Mit Vollbild starten", "Start in full screen"));
-            cbxSetBestFit = check(tpAnsicht, "cbxSetBestFit", L("Bild in Fenstergröße einpassen", "Fit the image to the window"));
-            cbxShowDate = check(tpAnsicht, "cbxShowDate", L("Datum im Bild anzeigen", "Show the date in the image"));
-            cbxShowTime = check(tpAnsicht, "cbxShowTime", L("Uhrzeit im Bild anzeigen", "Show the time in the image"));
-            cbxIsFlipped = check(tpAnsicht, "cbxIsFlipped", L("Bild gespiegelt (ohne gespeichertes Mikroskop)", "Image flipped (without a stored microscope)"));
+            cbxShowRuler = check(tpAnsicht, "cbxShowRuler", Form1.textDeEn("Lineal anzeigen", "Show ruler"));
+            cbxShowWorkBench = check(tpAnsicht, "cbxShowWorkBench", Form1.textDeEn("Arbeitsbereich anzeigen", "Show work area"));
+            cbxVollbild = check(tpAnsicht, "cbxVollbild", Form1.textDeEn("Mit Vollbild starten", "Start in full screen"));
+            cbxSetBestFit = check(tpAnsicht, "cbxSetBestFit", Form1.textDeEn("Bild in Fenstergröße einpassen", "Fit the image to the window"));
+            cbxShowDate = check(tpAnsicht, "cbxShowDate", Form1.textDeEn("Datum im Bild anzeigen", "Show the date in the image"));
+            cbxShowTime = check(tpAnsicht, "cbxShowTime", Form1.textDeEn("Uhrzeit im Bild anzeigen", "Show the time in the image"));
+            cbxIsFlipped = check(tpAnsicht, "cbxIsFlipped", Form1.textDeEn("Bild gespiegelt (ohne gespeichertes Mikroskop)", "Image flipped (without a stored microscope)"));
 
             row = 0;
             // feste Breite: mit AutoSize verdeckte unter Mono die erste RadioButton die zweite
@@ -258,43 +253,43 @@ namespace menu
             rbtnMillimeter.Size = new Size(56, 20);
             rbtnMillimeter.Name = "rbtnMillimeter";
             rbtnMillimeter.Text = "mm";
-            label(tpMessen, L("Einheit:", "Unit:"), rbtnMikrometer);
+            label(tpMessen, Form1.textDeEn("Einheit:", "Unit:"), rbtnMikrometer);
             rbtnMillimeter.Location = new Point(260, rbtnMikrometer.Location.Y);
             tpMessen.Controls.Add(rbtnMillimeter);
             nudLineWidth = number("nudLineWidth", 1, 7);
-            label(tpMessen, L("Linienstärke:", "Line width:"), nudLineWidth);
+            label(tpMessen, Form1.textDeEn("Linienstärke:", "Line width:"), nudLineWidth);
             btnLineColor = colorButton("btnLineColor");
-            label(tpMessen, L("Linienfarbe:", "Line colour:"), btnLineColor);
+            label(tpMessen, Form1.textDeEn("Linienfarbe:", "Line colour:"), btnLineColor);
             btnFont = fontButton("btnFont");
-            label(tpMessen, L("Schrift:", "Font:"), btnFont);
+            label(tpMessen, Form1.textDeEn("Schrift:", "Font:"), btnFont);
             btnFontColor = colorButton("btnFontColor");
-            label(tpMessen, L("Schriftfarbe:", "Font colour:"), btnFontColor);
+            label(tpMessen, Form1.textDeEn("Schriftfarbe:", "Font colour:"), btnFontColor);
             cbxUseFontBgColor = new CheckBox();
             cbxUseFontBgColor.AutoSize = true;
             cbxUseFontBgColor.Name = "cbxUseFontBgColor";
-            cbxUseFontBgColor.Text = L("Hintergrundfarbe:", "Background colour:");
+            cbxUseFontBgColor.Text = Form1.textDeEn("Hintergrundfarbe:", "Background colour:");
             cbxUseFontBgColor.Location = new Point(12, 12 + 26 * row);
             cbxUseFontBgColor.CheckedChanged += new EventHandler(cbxUseFontBgColor_CheckedChanged);
             tpMessen.Controls.Add(cbxUseFontBgColor);
             btnFontBgColor = colorButton("btnFontBgColor");
             btnFontBgColor.Location = new Point(200, 12 + 26 * row++);
             tpMessen.Controls.Add(btnFontBgColor);
-            cbxShowOnlyActiveAnnotation = check(tpMessen, "cbxShowOnlyActiveAnnotation", L("Nur aktive Messung einblenden", "Show the active measurement only"));
-            cbxUseAntialiasing = check(tpMessen, "cbxUseAntialiasing", L("Kantenglättung", "Antialiasing"));
-            cbxForceAntialiasing = check(tpMessen, "cbxForceAntialiasing", L("Kantenglättung beim Vergrößern immer einschalten", "Always use antialiasing when zooming in"));
-            cbxSpecialCursor = check(tpMessen, "cbxSpecialCursor", L("Fadenkreuz als Mauszeiger beim Messen", "Cross-hair cursor when measuring"));
+            cbxShowOnlyActiveAnnotation = check(tpMessen, "cbxShowOnlyActiveAnnotation", Form1.textDeEn("Nur aktive Messung einblenden", "Show the active measurement only"));
+            cbxUseAntialiasing = check(tpMessen, "cbxUseAntialiasing", Form1.textDeEn("Kantenglättung", "Antialiasing"));
+            cbxForceAntialiasing = check(tpMessen, "cbxForceAntialiasing", Form1.textDeEn("Kantenglättung beim Vergrößern immer einschalten", "Always use antialiasing when zooming in"));
+            cbxSpecialCursor = check(tpMessen, "cbxSpecialCursor", Form1.textDeEn("Fadenkreuz als Mauszeiger beim Messen", "Cross-hair cursor when measuring"));
 
             row = 0;
             nudMarkDiameter = number("nudMarkDiameter", 3, 75);
-            label(tpZaehlen, L("Durchmesser der Markierungen:", "Diameter of the marks:"), nudMarkDiameter);
+            label(tpZaehlen, Form1.textDeEn("Durchmesser der Markierungen:", "Diameter of the marks:"), nudMarkDiameter);
             btnCountingFont = fontButton("btnCountingFont");
-            label(tpZaehlen, L("Schrift:", "Font:"), btnCountingFont);
-            cbxShowOnlyActiveCounting = check(tpZaehlen, "cbxShowOnlyActiveCounting", L("Nur aktive Zählung einblenden", "Show the active counting only"));
-            cbxNeueZaehlungBenennen = check(tpZaehlen, "cbxNeueZaehlungBenennen", L("Neue Zählung benennen", "Name a new counting"));
+            label(tpZaehlen, Form1.textDeEn("Schrift:", "Font:"), btnCountingFont);
+            cbxShowOnlyActiveCounting = check(tpZaehlen, "cbxShowOnlyActiveCounting", Form1.textDeEn("Nur aktive Zählung einblenden", "Show the active counting only"));
+            cbxNeueZaehlungBenennen = check(tpZaehlen, "cbxNeueZaehlungBenennen", Form1.textDeEn("Neue Zählung benennen", "Name a new counting"));
 
             row = 0;
-            cbxDeactivateStandby = check(tpAllgemein, "cbxDeactivateStandby", L("Standby verhindern, solange das Programm läuft", "Prevent standby while the program runs"));
-            cbxConfirmMicConfig = check(tpAllgemein, "cbxConfirmMicConfig", L("Mikroskopkonfiguration bestätigen lassen", "Ask to confirm the microscope configuration"));
+            cbxDeactivateStandby = check(tpAllgemein, "cbxDeactivateStandby", Form1.textDeEn("Standby verhindern, solange das Programm läuft", "Prevent standby while the program runs"));
+            cbxConfirmMicConfig = check(tpAllgemein, "cbxConfirmMicConfig", Form1.textDeEn("Mikroskopkonfiguration bestätigen lassen", "Ask to confirm the microscope configuration"));
 
             btnOK.Location = new Point(276, 352);
             btnOK.Name = "btnOK";
@@ -306,7 +301,7 @@ namespace menu
             btnAbbrechen.Location = new Point(357, 352);
             btnAbbrechen.Name = "btnAbbrechen";
             btnAbbrechen.Size = new Size(75, 25);
-            btnAbbrechen.Text = L("Abbrechen", "Cancel");
+            btnAbbrechen.Text = Form1.textDeEn("Abbrechen", "Cancel");
 
             AcceptButton = btnOK;
             CancelButton = btnAbbrechen;
@@ -320,7 +315,7 @@ namespace menu
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterParent;
             Name = "Einstellungen";
-            Text = L("Einstellungen", "Settings");
+            Text = Form1.textDeEn("Einstellungen", "Settings");
             ResumeLayout(false);
             PerformLayout();
         }

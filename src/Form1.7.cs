@@ -12,7 +12,8 @@ public partial class Form1 : Form
     {
         #region "Konfiguration, Ansicht, Hilfe"
 
-        private static string textDeEn(string de, string en)
+        /// <summary>Der deutsche oder englische Text, nach der Sprache der Oberflaeche.</summary>
+        internal static string textDeEn(string de, string en)
         {
             return Thread.CurrentThread.CurrentUICulture.TwoLetterISOLanguageName == "de" ? de : en;
         }

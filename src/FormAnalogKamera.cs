@@ -75,11 +75,6 @@ namespace menu
             }
         }
 
-        private static string L(string de, string en)
-        {
-            return Thread.CurrentThread.CurrentUICulture.TwoLetterISOLanguageName == "de" ? de : en;
-        }
-
         private void InitializeComponent()
         {
             lblName = new Label();
@@ -97,7 +92,7 @@ namespace menu
             SuspendLayout();
 
             Label[] labels = { lblName, lblGrabber, lblNorm, lblInput, lblFormat };
-            string[] texts = { L("Name:", "Name:"), L("Frame-Grabber:", "Frame grabber:"), L("Videonorm:", "Video norm:"), L("Eingang:", "Input:"), L("Format:", "Format:") };
+            string[] texts = { Form1.textDeEn("Name:", "Name:"), Form1.textDeEn("Frame-Grabber:", "Frame grabber:"), Form1.textDeEn("Videonorm:", "Video norm:"), Form1.textDeEn("Eingang:", "Input:"), Form1.textDeEn("Format:", "Format:") };
             for (int n = 0; n < labels.Length; n++)
             {
                 labels[n].AutoSize = true;
@@ -145,7 +140,7 @@ namespace menu
             btnAbbrechen.Location = new Point(253, 172);
             btnAbbrechen.Name = "btnAbbrechen";
             btnAbbrechen.Size = new Size(75, 25);
-            btnAbbrechen.Text = L("Abbrechen", "Cancel");
+            btnAbbrechen.Text = Form1.textDeEn("Abbrechen", "Cancel");
 
             AcceptButton = btnOK;
             CancelButton = btnAbbrechen;
@@ -157,7 +152,7 @@ namespace menu
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterParent;
             Name = "FormAnalogKamera";
-            Text = L("Analoge Kamera", "Analogue camera");
+            Text = Form1.textDeEn("Analoge Kamera", "Analogue camera");
             ResumeLayout(false);
             PerformLayout();
         }
@@ -197,7 +192,7 @@ namespace menu
             string name = txtCamName.Text.Trim();
             if (name == "" || cbxGrabber.SelectedIndex == -1)
             {
-                MessageBox.Show(L("Bitte Name und Frame-Grabber angeben.", "Please enter a name and choose a frame grabber."), Res1.M1000, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(Form1.textDeEn("Bitte Name und Frame-Grabber angeben.", "Please enter a name and choose a frame grabber."), Res1.M1000, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
             if (AppWnd != null)
@@ -205,7 +200,7 @@ namespace menu
                 int existing = AppWnd.Cameras.GetCamIndex(name);
                 if (existing != -1 && (editedCam == null || AppWnd.Cameras[existing] != editedCam))
                 {
-                    MessageBox.Show(L("Eine Kamera dieses Namens gibt es schon.", "A camera of this name exists already."), Res1.M1000, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    MessageBox.Show(Form1.textDeEn("Eine Kamera dieses Namens gibt es schon.", "A camera of this name exists already."), Res1.M1000, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;
                 }
                 CameraDef cam = editedCam ?? new CameraDef();

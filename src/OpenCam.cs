@@ -93,11 +93,6 @@ namespace menu
             updateButtons();
         }
 
-        private static string L(string de, string en)
-        {
-            return Thread.CurrentThread.CurrentUICulture.TwoLetterISOLanguageName == "de" ? de : en;
-        }
-
         private void InitializeComponent()
         {
             lblCams = new Label();
@@ -111,7 +106,7 @@ namespace menu
             lblCams.AutoSize = true;
             lblCams.Location = new Point(12, 12);
             lblCams.Name = "lblCams";
-            lblCams.Text = L("Kamera:", "Camera:");
+            lblCams.Text = Form1.textDeEn("Kamera:", "Camera:");
 
             lstCams.Location = new Point(12, 32);
             lstCams.Name = "lstCams";
@@ -123,7 +118,7 @@ namespace menu
             lblFormat.AutoSize = true;
             lblFormat.Location = new Point(12, 152);
             lblFormat.Name = "lblFormat";
-            lblFormat.Text = L("Format:", "Format:");
+            lblFormat.Text = Form1.textDeEn("Format:", "Format:");
 
             comboBoxFormat.DropDownStyle = ComboBoxStyle.DropDownList;
             comboBoxFormat.Location = new Point(12, 172);
@@ -141,7 +136,7 @@ namespace menu
             btnAbbrechen.Location = new Point(253, 210);
             btnAbbrechen.Name = "btnAbbrechen";
             btnAbbrechen.Size = new Size(75, 25);
-            btnAbbrechen.Text = L("Abbrechen", "Cancel");
+            btnAbbrechen.Text = Form1.textDeEn("Abbrechen", "Cancel");
 
             AcceptButton = btnOK;
             CancelButton = btnAbbrechen;
@@ -158,7 +153,7 @@ namespace menu
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterScreen;
             Name = "OpenCam";
-            Text = L("Kamera öffnen", "Open camera");
+            Text = Form1.textDeEn("Kamera öffnen", "Open camera");
             ResumeLayout(false);
             PerformLayout();
         }
@@ -385,7 +380,7 @@ namespace menu
             {
                 CanNotOpenDevice = true;
                 LogWriter.Error("OpenCam: " + deviceName + ": " + ex.Message);
-                MessageBox.Show(L("Die Kamera kann nicht geöffnet werden: ", "The camera cannot be opened: ") + lstCams.Items[i], Res1.M1000, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(Form1.textDeEn("Die Kamera kann nicht geöffnet werden: ", "The camera cannot be opened: ") + lstCams.Items[i], Res1.M1000, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
 

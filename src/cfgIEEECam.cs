@@ -55,11 +55,6 @@ namespace menu
             cbxMikroskop_CheckedChanged(this, EventArgs.Empty);
         }
 
-        private static string L(string de, string en)
-        {
-            return Thread.CurrentThread.CurrentUICulture.TwoLetterISOLanguageName == "de" ? de : en;
-        }
-
         /// <summary>
         /// Die Formate, die initCam fuer die Kamera listet; ist sie nicht angeschlossen, die beim
         /// Erkennen gespeicherten (ohne RGB32, Y800, Y16).
@@ -120,7 +115,7 @@ namespace menu
             lblFormat.AutoSize = true;
             lblFormat.Location = new Point(12, 42);
             lblFormat.Name = "lblFormat";
-            lblFormat.Text = L("Format beim Öffnen:", "Format when opened:");
+            lblFormat.Text = Form1.textDeEn("Format beim Öffnen:", "Format when opened:");
 
             cbxFormat.DropDownStyle = ComboBoxStyle.DropDownList;
             cbxFormat.Location = new Point(12, 62);
@@ -131,7 +126,7 @@ namespace menu
             grpSpeichern.Location = new Point(12, 96);
             grpSpeichern.Name = "grpSpeichern";
             grpSpeichern.Size = new Size(316, 100);
-            grpSpeichern.Text = L("Mit der Kamera speichern", "Save with the camera");
+            grpSpeichern.Text = Form1.textDeEn("Mit der Kamera speichern", "Save with the camera");
             grpSpeichern.Controls.Add(cbxMikroskop);
             grpSpeichern.Controls.Add(cbxObjektiv);
             grpSpeichern.Controls.Add(cbxFaktor);
@@ -139,23 +134,23 @@ namespace menu
             cbxMikroskop.AutoSize = true;
             cbxMikroskop.Location = new Point(12, 22);
             cbxMikroskop.Name = "cbxMikroskop";
-            cbxMikroskop.Text = L("Mikroskop", "Microscope");
+            cbxMikroskop.Text = Form1.textDeEn("Mikroskop", "Microscope");
             cbxMikroskop.CheckedChanged += new EventHandler(cbxMikroskop_CheckedChanged);
 
             cbxObjektiv.AutoSize = true;
             cbxObjektiv.Location = new Point(28, 46);
             cbxObjektiv.Name = "cbxObjektiv";
-            cbxObjektiv.Text = L("Objektiv", "Objective");
+            cbxObjektiv.Text = Form1.textDeEn("Objektiv", "Objective");
 
             cbxFaktor.AutoSize = true;
             cbxFaktor.Location = new Point(28, 70);
             cbxFaktor.Name = "cbxFaktor";
-            cbxFaktor.Text = L("Zwischenvergrößerung", "Intermediate magnification");
+            cbxFaktor.Text = Form1.textDeEn("Zwischenvergrößerung", "Intermediate magnification");
 
             cbxDirect.AutoSize = true;
             cbxDirect.Location = new Point(12, 206);
             cbxDirect.Name = "cbxDirect";
-            cbxDirect.Text = L("Programm direkt mit dieser Kamera starten", "Start the program directly with this camera");
+            cbxDirect.Text = Form1.textDeEn("Programm direkt mit dieser Kamera starten", "Start the program directly with this camera");
 
             btnOK.DialogResult = DialogResult.OK;
             btnOK.Location = new Point(172, 240);
@@ -167,7 +162,7 @@ namespace menu
             btnAbbrechen.Location = new Point(253, 240);
             btnAbbrechen.Name = "btnAbbrechen";
             btnAbbrechen.Size = new Size(75, 25);
-            btnAbbrechen.Text = L("Abbrechen", "Cancel");
+            btnAbbrechen.Text = Form1.textDeEn("Abbrechen", "Cancel");
 
             AcceptButton = btnOK;
             CancelButton = btnAbbrechen;
@@ -185,7 +180,7 @@ namespace menu
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterParent;
             Name = "cfgIEEECam";
-            Text = L("Kamerakonfiguration", "Camera configuration");
+            Text = Form1.textDeEn("Kamerakonfiguration", "Camera configuration");
             grpSpeichern.ResumeLayout(false);
             grpSpeichern.PerformLayout();
             ResumeLayout(false);

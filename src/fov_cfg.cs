@@ -29,11 +29,6 @@ namespace menu
             myFOV = (int)(nudFOV.Value * 1000);
         }
 
-        private static string L(string de, string en)
-        {
-            return Thread.CurrentThread.CurrentUICulture.TwoLetterISOLanguageName == "de" ? de : en;
-        }
-
         private void InitializeComponent()
         {
             lblAdp = new Label();
@@ -49,7 +44,7 @@ namespace menu
             lblAdp.AutoSize = true;
             lblAdp.Location = new Point(12, 16);
             lblAdp.Name = "lblAdp";
-            lblAdp.Text = L("Vergrößerung des Kameraadapters:", "Magnification of the camera adapter:");
+            lblAdp.Text = Form1.textDeEn("Vergrößerung des Kameraadapters:", "Magnification of the camera adapter:");
 
             nudAdp.DecimalPlaces = 2;
             nudAdp.Increment = 0.05m;
@@ -63,7 +58,7 @@ namespace menu
             lblFOV.AutoSize = true;
             lblFOV.Location = new Point(12, 48);
             lblFOV.Name = "lblFOV";
-            lblFOV.Text = L("Sehfeldzahl des Okulars (mm):", "Field number of the eyepiece (mm):");
+            lblFOV.Text = Form1.textDeEn("Sehfeldzahl des Okulars (mm):", "Field number of the eyepiece (mm):");
 
             nudFOV.DecimalPlaces = 1;
             nudFOV.Increment = 0.5m;
@@ -84,7 +79,7 @@ namespace menu
             btnAbbrechen.Location = new Point(225, 84);
             btnAbbrechen.Name = "btnAbbrechen";
             btnAbbrechen.Size = new Size(75, 25);
-            btnAbbrechen.Text = L("Abbrechen", "Cancel");
+            btnAbbrechen.Text = Form1.textDeEn("Abbrechen", "Cancel");
 
             AcceptButton = btnOK;
             CancelButton = btnAbbrechen;
@@ -101,7 +96,7 @@ namespace menu
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterParent;
             Name = "fov_cfg";
-            Text = L("Sehfeld", "Field of view");
+            Text = Form1.textDeEn("Sehfeld", "Field of view");
             ((System.ComponentModel.ISupportInitialize)nudAdp).EndInit();
             ((System.ComponentModel.ISupportInitialize)nudFOV).EndInit();
             ResumeLayout(false);

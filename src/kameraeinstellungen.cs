@@ -29,22 +29,17 @@ namespace menu
                 catch (Exception)
                 {
                 }
-                add(L("Kamera", "Camera"), ic.CamName ?? ic.Device);
-                add(L("Gerät", "Device"), ic.Device);
-                add(L("Seriennummer", "Serial number"), serial);
-                add(L("Format", "Format"), ic.VideoFormat);
-                add(L("Bildgröße", "Image size"), ic.ImageWidth + " x " + ic.ImageHeight);
-                add(L("Bildrate", "Frame rate"), ic.DeviceFrameRate.ToString("0.##", CultureInfo.CurrentCulture) + " fps");
+                add(Form1.textDeEn("Kamera", "Camera"), ic.CamName ?? ic.Device);
+                add(Form1.textDeEn("Gerät", "Device"), ic.Device);
+                add(Form1.textDeEn("Seriennummer", "Serial number"), serial);
+                add(Form1.textDeEn("Format", "Format"), ic.VideoFormat);
+                add(Form1.textDeEn("Bildgröße", "Image size"), ic.ImageWidth + " x " + ic.ImageHeight);
+                add(Form1.textDeEn("Bildrate", "Frame rate"), ic.DeviceFrameRate.ToString("0.##", CultureInfo.CurrentCulture) + " fps");
             }
             else
             {
-                add(L("Kamera", "Camera"), L("keine geöffnet", "none open"));
+                add(Form1.textDeEn("Kamera", "Camera"), Form1.textDeEn("keine geöffnet", "none open"));
             }
-        }
-
-        private static string L(string de, string en)
-        {
-            return Thread.CurrentThread.CurrentUICulture.TwoLetterISOLanguageName == "de" ? de : en;
         }
 
         private void add(string name, string value)
@@ -84,7 +79,7 @@ namespace menu
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterParent;
             Name = "kameraeinstellungen";
-            Text = L("Kameraeinstellungen", "Camera settings");
+            Text = Form1.textDeEn("Kameraeinstellungen", "Camera settings");
             ResumeLayout(false);
             PerformLayout();
         }
