@@ -394,7 +394,8 @@ namespace menu
         // Mausrad neben dem Bild: eine Zoomstufe vor oder zurück
         private void mainPanel_MouseWheel(object sender, MouseEventArgs e)
         {
-            if (isAtCalibration || MainWnd.Aufnahme || FullScreen)
+            // Mono gibt das Mausrad der Ebene über dem Bild (sie hat den Fokus) zuerst hierher weiter; sie zoomt danach selbst
+            if (isAtCalibration || MainWnd.Aufnahme || FullScreen || (!(e is HandledMouseEventArgs) && icImagingControl2.TopLayer.Focused))
                 return;
             int idx = MainWnd.cbxzoom.SelectedIndex;
             int last = MainWnd.Zoomfactors.Length - 1;
@@ -1314,6 +1315,9 @@ namespace menu
         {
             mli m;
             Bitmap picture;
+            // eine geänderte, schon offene MLI-Datei zuerst sichern
+            if (!leaveStillImage())
+                return;
             try
             {
                 if (mli.loadPreview(file) == null)
@@ -1326,9 +1330,6 @@ namespace menu
                 MessageBox.Show(Res1.M1201 + file, Res1.M1000, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
-            // eine geänderte, schon offene MLI-Datei zuerst sichern
-            if (!leaveStillImage())
-                return;
             if (!MLIMode)
                 calibrationBeforeMli = usedCalibration;
             removeAllDrawings(true, true);
@@ -1543,7 +1544,9 @@ namespace menu
             {
                 g.DrawImage(image, 0, 0, image.Width, image.Height);
                 g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
-                drawAllObjects(g);
+                drawingForExport = true;
+                try { drawAllObjects(g); }
+                finally { drawingForExport = false; }
             }
             return bmp;
         }
@@ -1742,11 +1745,14 @@ namespace menu
                 drawOne(g, dateTime, umpp, unit, dateTime == activeSelectable, true);
         }
 
-        private static void drawOne(Graphics g, Distance d, double umpp, Form1.unit_of_length unit, bool selected, bool showValue)
+        // ein gespeichertes Bild zeigt keine Auswahlmarken
+        private bool drawingForExport;
+
+        private void drawOne(Graphics g, Distance d, double umpp, Form1.unit_of_length unit, bool selected, bool showValue)
         {
             try
             {
-                d.draw(g, 1f, umpp, unit, selected, showValue);
+                d.draw(g, 1f, umpp, unit, selected && !drawingForExport, showValue);
             }
             catch { }
         }

@@ -937,6 +937,7 @@ namespace menu
             // 
             resources.ApplyResources(this.tsmiAlleZaehlungenLoeschen, "tsmiAlleZaehlungenLoeschen");
             this.tsmiAlleZaehlungenLoeschen.Name = "tsmiAlleZaehlungenLoeschen";
+            this.tsmiAlleZaehlungenLoeschen.Click += new System.EventHandler(this.tSBtnCountDelete_Click);
             // 
             // tsmiAnsicht
             // 

@@ -30,6 +30,14 @@ namespace Mikroskop.Tests
             m.Invoke(c, new object[] { new MouseEventArgs(b, what == "MouseDown" || what == "MouseUp" ? 1 : 0, x, y, delta) });
         }
 
+        /// <summary>One wheel notch at (x, y) of the focused control c, delivered as the window system does.</summary>
+        static void Wheel(Control c, int x, int y, int delta)
+        {
+            Assert.True(c.Focused);
+            var m = Message.Create(c.Handle, 0x020A, (IntPtr)(delta << 16), (IntPtr)(y << 16 | x));
+            typeof(Control).GetMethod("WndProc", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(c, new object[] { m });
+        }
+
         static Bitmap Frame(myImagingControl ic)
         {
             ic.MemorySnapImage();
@@ -164,12 +172,13 @@ namespace Mikroskop.Tests
                 Assert.True(a.Width - ic.Width <= 2 || a.Height - ic.Height <= 2, "best fit fills one direction");
                 Assert.True(new Rectangle(Point.Empty, a).Contains(ic.Bounds));
 
-                // the mouse wheel over the image steps the zoom, from best fit to the nearest step
+                // one notch of the mouse wheel, delivered to the focused layer over the image, steps the zoom once
                 form.cbxzoom.SelectedIndex = 8;
-                Mouse(ic.TopLayer, "MouseWheel", MouseButtons.None, 100, 100, 120);
+                ic.TopLayer.Focus();
+                Wheel(ic.TopLayer, 100, 100, 120);
                 Assert.Equal(9, form.cbxzoom.SelectedIndex);
-                Mouse(ic.TopLayer, "MouseWheel", MouseButtons.None, 100, 100, -120);
-                Mouse(ic.TopLayer, "MouseWheel", MouseButtons.None, 100, 100, -120);
+                Wheel(ic.TopLayer, 100, 100, -120);
+                Wheel(ic.TopLayer, 100, 100, -120);
                 Assert.Equal(7, form.cbxzoom.SelectedIndex);
             }
             finally { form.Close(); }

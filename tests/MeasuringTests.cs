@@ -369,11 +369,11 @@ namespace Mikroskop.Tests
                 Assert.Contains("Kerne", d.zaehlung.Kind);
                 Assert.Equal(3, d.allCountings.Count);
 
-                // delete the active counting, then all
+                // delete the active counting, then all through the Count menu
                 Field<ToolStripButton>(d, "tsbtnZaehlung_loeschen").PerformClick();
                 Assert.Null(d.zaehlung);
                 Assert.Equal(2, d.allCountings.Count);
-                d.tsbtnAlle_zaehlungen_loeschen.PerformClick();
+                d.tsmiAlleZaehlungenLoeschen.PerformClick();
                 Assert.Empty(d.allCountings);
 
                 d.tsbtnZaehlung_mit_kreuz.PerformClick();

@@ -176,7 +176,8 @@ namespace Mikroskop.Tests
                 AssertOpened(form, file, 2);
                 Assert.True(SamePixels(saved, form.icImagingControl1.ImageActiveBuffer.Bitmap), "the stored image is shown");
 
-                // exported with the drawings drawn in
+                // exported with the drawings drawn in, without the selection's handles
+                dsp.activeSelectable = dsp.allMeasures[0];
                 string jpg = Path.Combine(dir, "Export.jpg");
                 AnswerFile(form.tsbtnJPG.PerformClick, jpg);
                 using (var fs = new FileStream(jpg, FileMode.Open, FileAccess.Read))
@@ -185,23 +186,25 @@ namespace Mikroskop.Tests
                     Assert.Equal(ImageFormat.Jpeg, exported.RawFormat);
                     Assert.True(IsRed(exported.GetPixel(400, 100)), "measurement in the export");
                     Assert.False(IsRed(saved.GetPixel(400, 100)));
+                    Assert.True(IsRed(exported.GetPixel(700, 100)), "no handle at the end point");
                 }
 
-                // a change: leaving asks; Cancel stays, Yes writes the file
+                // a change: leaving asks; Cancel stays
                 dsp.allMeasures.Add(Line(new PointF(800, 800), new PointF(900, 900)));
                 AnswerMessage(form.tsbtnStandbild.PerformClick, "Cancel");
                 Assert.True(dsp.MLIMode);
-                AnswerMessage(form.tsbtnStandbild.PerformClick, "Yes");
+
+                // reopened from the list of recent files: Yes writes the change, and the written file is shown
+                var recent = dsp.tsmiZuletztGeoeffneteMlis.DropDownItems.Cast<ToolStripItem>().Single();
+                Assert.Equal(file, recent.Tag);
+                AnswerMessage(recent.PerformClick, "Yes");
+                AssertOpened(form, file, 3);
+
+                form.tsbtnStandbild.PerformClick();
                 Assert.False(dsp.MLIMode);
                 Assert.Empty(dsp.allMeasures);
                 Assert.False(form.tsbtnJPG.Visible);
                 Assert.True(form.icImagingControl1.LiveVideoRunning);
-
-                // from the list of recent files
-                var recent = dsp.tsmiZuletztGeoeffneteMlis.DropDownItems.Cast<ToolStripItem>().Single();
-                Assert.Equal(file, recent.Tag);
-                recent.PerformClick();
-                AssertOpened(form, file, 3);
             }
             finally
             {
