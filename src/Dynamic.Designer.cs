@@ -33,7 +33,7 @@ namespace menu
             this.lblDegree.AutoSize = true;
             this.lblDegree.Location = new System.Drawing.Point(12, 12);
             this.lblDegree.Name = "lblDegree";
-            this.lblDegree.Text = "Aufhellung dunkler Bereiche:";
+            this.lblDegree.Text = Form1.textDeEn("Aufhellung dunkler Bereiche:", "Brightening of dark areas:");
             // 
             // lblDegreeValue
             // 
@@ -58,7 +58,7 @@ namespace menu
             this.lblClipping.AutoSize = true;
             this.lblClipping.Location = new System.Drawing.Point(12, 84);
             this.lblClipping.Name = "lblClipping";
-            this.lblClipping.Text = "Begrenzung (Helligkeit 0-255):";
+            this.lblClipping.Text = Form1.textDeEn("Begrenzung (Helligkeit 0-255):", "Limit (brightness 0-255):");
             // 
             // lblClippingValue
             // 
@@ -84,7 +84,7 @@ namespace menu
             this.btnStandard.Location = new System.Drawing.Point(12, 160);
             this.btnStandard.Name = "btnStandard";
             this.btnStandard.Size = new System.Drawing.Size(75, 25);
-            this.btnStandard.Text = "Standard";
+            this.btnStandard.Text = Form1.textDeEn("Standard", "Default");
             this.btnStandard.UseVisualStyleBackColor = true;
             this.btnStandard.Click += new System.EventHandler(this.btnStandard_Click);
             // 
@@ -102,7 +102,7 @@ namespace menu
             this.btnCancel.Location = new System.Drawing.Point(217, 160);
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Size = new System.Drawing.Size(75, 25);
-            this.btnCancel.Text = "Abbrechen";
+            this.btnCancel.Text = Form1.textDeEn("Abbrechen", "Cancel");
             this.btnCancel.UseVisualStyleBackColor = true;
             this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
             // 

@@ -227,7 +227,11 @@ public partial class Form1 : Form
             }
             try
             {
-                Process.Start(new ProcessStartInfo(manual) { UseShellExecute = true });
+                // unter Unix startet Mono fuer ein Dokument keinen Betrachter: das macht xdg-open
+                if (Environment.OSVersion.Platform == PlatformID.Unix)
+                    Process.Start(new ProcessStartInfo("xdg-open", "\"" + manual + "\"") { UseShellExecute = false });
+                else
+                    Process.Start(new ProcessStartInfo(manual) { UseShellExecute = true });
             }
             catch (Win32Exception ex)
             {

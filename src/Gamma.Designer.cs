@@ -56,7 +56,7 @@ namespace menu
             this.btn045.Location = new System.Drawing.Point(12, 88);
             this.btn045.Name = "btn045";
             this.btn045.Size = new System.Drawing.Size(60, 25);
-            this.btn045.Text = "0,45";
+            this.btn045.Text = Form1.textDeEn("0,45", "0.45");
             this.btn045.UseVisualStyleBackColor = true;
             this.btn045.Click += new System.EventHandler(this.btn045_Click);
             // 
@@ -65,7 +65,7 @@ namespace menu
             this.btn100.Location = new System.Drawing.Point(78, 88);
             this.btn100.Name = "btn100";
             this.btn100.Size = new System.Drawing.Size(60, 25);
-            this.btn100.Text = "1,0";
+            this.btn100.Text = Form1.textDeEn("1,0", "1.0");
             this.btn100.UseVisualStyleBackColor = true;
             this.btn100.Click += new System.EventHandler(this.btn100_Click);
             // 
@@ -75,7 +75,7 @@ namespace menu
             this.btnClose.Location = new System.Drawing.Point(197, 88);
             this.btnClose.Name = "btnClose";
             this.btnClose.Size = new System.Drawing.Size(75, 25);
-            this.btnClose.Text = "Schließen";
+            this.btnClose.Text = Form1.textDeEn("Schließen", "Close");
             this.btnClose.UseVisualStyleBackColor = true;
             this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
             // 

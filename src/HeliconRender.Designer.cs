@@ -33,12 +33,12 @@ namespace menu
             this.lblMethod.AutoSize = true;
             this.lblMethod.Location = new System.Drawing.Point(12, 15);
             this.lblMethod.Name = "lblMethod";
-            this.lblMethod.Text = "Methode:";
+            this.lblMethod.Text = Form1.textDeEn("Methode:", "Method:");
             // 
             // cbMethod
             // 
             this.cbMethod.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cbMethod.Items.AddRange(new object[] { "A (Gewichtung)", "B (Tiefenkarte)", "C (Pyramide)" });
+            this.cbMethod.Items.AddRange(new object[] { Form1.textDeEn("A (Gewichtung)", "A (weighting)"), Form1.textDeEn("B (Tiefenkarte)", "B (depth map)"), Form1.textDeEn("C (Pyramide)", "C (pyramid)") });
             this.cbMethod.Location = new System.Drawing.Point(120, 12);
             this.cbMethod.Name = "cbMethod";
             this.cbMethod.Size = new System.Drawing.Size(160, 21);
@@ -65,7 +65,7 @@ namespace menu
             this.lblGlaettung.AutoSize = true;
             this.lblGlaettung.Location = new System.Drawing.Point(12, 72);
             this.lblGlaettung.Name = "lblGlaettung";
-            this.lblGlaettung.Text = "Glättung:";
+            this.lblGlaettung.Text = Form1.textDeEn("Glättung:", "Smoothing:");
             // 
             // nudGlaettung
             // 
@@ -87,7 +87,7 @@ namespace menu
             this.btnRender.Location = new System.Drawing.Point(124, 124);
             this.btnRender.Name = "btnRender";
             this.btnRender.Size = new System.Drawing.Size(75, 25);
-            this.btnRender.Text = "Rendern";
+            this.btnRender.Text = Form1.textDeEn("Rendern", "Render");
             this.btnRender.UseVisualStyleBackColor = true;
             this.btnRender.Click += new System.EventHandler(this.btnRender_Click);
             // 
@@ -97,7 +97,7 @@ namespace menu
             this.btnClose.Location = new System.Drawing.Point(205, 124);
             this.btnClose.Name = "btnClose";
             this.btnClose.Size = new System.Drawing.Size(75, 25);
-            this.btnClose.Text = "Schließen";
+            this.btnClose.Text = Form1.textDeEn("Schließen", "Close");
             this.btnClose.UseVisualStyleBackColor = true;
             this.btnClose.Click += new System.EventHandler(this.btnClose_Click);
             // 
@@ -121,7 +121,7 @@ namespace menu
             this.Name = "HeliconRender";
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Text = "Rendereinstellungen";
+            this.Text = Form1.textDeEn("Rendereinstellungen", "Render settings");
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.HeliconRender_FormClosed);
             ((System.ComponentModel.ISupportInitialize)(this.nudRadius)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.nudGlaettung)).EndInit();

@@ -24,6 +24,14 @@ namespace menu
             this.nudRadius.Value = Math.Max(this.nudRadius.Minimum, Math.Min(this.nudRadius.Maximum, work.Radius));
             this.nudGlaettung.Value = Math.Max(this.nudGlaettung.Minimum, Math.Min(this.nudGlaettung.Maximum, work.Glättung));
             this.MainWnd.RenderOptsOpen = true;
+            this.MainWnd.HeliconLoader.Tick += this.HeliconLoader_Tick;
+        }
+
+        // the main window has shown the result and stopped its loader
+        private void HeliconLoader_Tick(object sender, EventArgs e)
+        {
+            if (!this.MainWnd.HeliconLoader.Enabled)
+                this.lblStatus.Text = "";
         }
 
         private void cbMethod_SelectedIndexChanged(object sender, EventArgs e)
@@ -39,7 +47,7 @@ namespace menu
             this.work.Glättung = (int)this.nudGlaettung.Value;
             if (string.IsNullOrEmpty(this.work.dir) || !File.Exists(this.work.dir))
             {
-                MessageBox.Show(this, "Das Programm für die Fokusstapelung wurde nicht gefunden:\r\n" + this.work.dir, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(this, Form1.textDeEn("Das Programm für die Fokusstapelung wurde nicht gefunden:\r\n", "The program for focus stacking was not found:\r\n") + this.work.dir, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
             string args = this.MainWnd.runHeliconHidden(this.work);
@@ -53,7 +61,7 @@ namespace menu
                 hp.StartInfo.FileName = this.work.dir;
                 hp.StartInfo.Arguments = args;
                 hp.Start();
-                this.lblStatus.Text = "Das Ergebnis wird berechnet …";
+                this.lblStatus.Text = Form1.textDeEn("Das Ergebnis wird berechnet …", "The result is being computed …");
             }
             catch (Exception ex)
             {
@@ -69,6 +77,7 @@ namespace menu
         private void HeliconRender_FormClosed(object sender, FormClosedEventArgs e)
         {
             this.MainWnd.RenderOptsOpen = false;
+            this.MainWnd.HeliconLoader.Tick -= this.HeliconLoader_Tick;
         }
     }
 }

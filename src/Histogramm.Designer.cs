@@ -44,7 +44,7 @@ namespace menu
             this.cbxRot.ForeColor = System.Drawing.Color.DarkRed;
             this.cbxRot.Location = new System.Drawing.Point(8, 206);
             this.cbxRot.Name = "cbxRot";
-            this.cbxRot.Text = "Rot";
+            this.cbxRot.Text = Form1.textDeEn("Rot", "Red");
             this.cbxRot.CheckedChanged += new System.EventHandler(this.cbx_CheckedChanged);
             // 
             // cbxGruen
@@ -56,7 +56,7 @@ namespace menu
             this.cbxGruen.ForeColor = System.Drawing.Color.DarkGreen;
             this.cbxGruen.Location = new System.Drawing.Point(70, 206);
             this.cbxGruen.Name = "cbxGruen";
-            this.cbxGruen.Text = "Grün";
+            this.cbxGruen.Text = Form1.textDeEn("Grün", "Green");
             this.cbxGruen.CheckedChanged += new System.EventHandler(this.cbx_CheckedChanged);
             // 
             // cbxBlau
@@ -68,7 +68,7 @@ namespace menu
             this.cbxBlau.ForeColor = System.Drawing.Color.DarkBlue;
             this.cbxBlau.Location = new System.Drawing.Point(138, 206);
             this.cbxBlau.Name = "cbxBlau";
-            this.cbxBlau.Text = "Blau";
+            this.cbxBlau.Text = Form1.textDeEn("Blau", "Blue");
             this.cbxBlau.CheckedChanged += new System.EventHandler(this.cbx_CheckedChanged);
             // 
             // cbxHelligkeit
@@ -77,7 +77,7 @@ namespace menu
             this.cbxHelligkeit.AutoSize = true;
             this.cbxHelligkeit.Location = new System.Drawing.Point(204, 206);
             this.cbxHelligkeit.Name = "cbxHelligkeit";
-            this.cbxHelligkeit.Text = "Helligkeit";
+            this.cbxHelligkeit.Text = Form1.textDeEn("Helligkeit", "Brightness");
             this.cbxHelligkeit.CheckedChanged += new System.EventHandler(this.cbx_CheckedChanged);
             // 
             // timerRefresh
@@ -98,7 +98,7 @@ namespace menu
             this.Name = "Histogramm";
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Text = "Histogramm";
+            this.Text = Form1.textDeEn("Histogramm", "Histogram");
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.Histogramm_FormClosed);
             this.Shown += new System.EventHandler(this.Histogramm_Shown);
             this.ResumeLayout(false);

@@ -170,7 +170,7 @@ namespace menu
             }
             if (!this.hasData)
             {
-                TextRenderer.DrawText(g, "Kein Bild", this.Font, area, Color.Gray, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
+                TextRenderer.DrawText(g, Form1.textDeEn("Kein Bild", "No image"), this.Font, area, Color.Gray, TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
                 return;
             }
             bool[] show = new bool[] { this.cbxRot.Checked, this.cbxGruen.Checked, this.cbxBlau.Checked, this.cbxHelligkeit.Checked };

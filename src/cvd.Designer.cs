@@ -47,7 +47,7 @@ namespace menu
             this.lblRot.AutoSize = true;
             this.lblRot.Location = new System.Drawing.Point(12, 48);
             this.lblRot.Name = "lblRot";
-            this.lblRot.Text = "Rotkanal (Skalierung):";
+            this.lblRot.Text = Form1.textDeEn("Rotkanal (Skalierung):", "Red channel (scaling):");
             // 
             // nudRot
             // 
@@ -66,7 +66,7 @@ namespace menu
             this.lblBlau.AutoSize = true;
             this.lblBlau.Location = new System.Drawing.Point(12, 76);
             this.lblBlau.Name = "lblBlau";
-            this.lblBlau.Text = "Blaukanal (Skalierung):";
+            this.lblBlau.Text = Form1.textDeEn("Blaukanal (Skalierung):", "Blue channel (scaling):");
             // 
             // nudBlau
             // 
@@ -85,7 +85,7 @@ namespace menu
             this.lblHoriz.AutoSize = true;
             this.lblHoriz.Location = new System.Drawing.Point(12, 104);
             this.lblHoriz.Name = "lblHoriz";
-            this.lblHoriz.Text = "Horizontale Verschiebung (Pixel):";
+            this.lblHoriz.Text = Form1.textDeEn("Horizontale Verschiebung (Pixel):", "Horizontal shift (pixels):");
             // 
             // nudHoriz
             // 
@@ -101,7 +101,7 @@ namespace menu
             this.lblVert.AutoSize = true;
             this.lblVert.Location = new System.Drawing.Point(12, 132);
             this.lblVert.Name = "lblVert";
-            this.lblVert.Text = "Vertikale Verschiebung (Pixel):";
+            this.lblVert.Text = Form1.textDeEn("Vertikale Verschiebung (Pixel):", "Vertical shift (pixels):");
             // 
             // nudVert
             // 
@@ -119,7 +119,7 @@ namespace menu
             this.cbxSaveWithCVDCorr.CheckState = System.Windows.Forms.CheckState.Checked;
             this.cbxSaveWithCVDCorr.Location = new System.Drawing.Point(12, 162);
             this.cbxSaveWithCVDCorr.Name = "cbxSaveWithCVDCorr";
-            this.cbxSaveWithCVDCorr.Text = "Bilder mit Korrektur speichern";
+            this.cbxSaveWithCVDCorr.Text = Form1.textDeEn("Bilder mit Korrektur speichern", "Save images with the correction");
             this.cbxSaveWithCVDCorr.CheckedChanged += new System.EventHandler(this.cbxSaveWithCVDCorr_CheckedChanged);
             // 
             // cbxOhneRahmen
@@ -127,14 +127,14 @@ namespace menu
             this.cbxOhneRahmen.AutoSize = true;
             this.cbxOhneRahmen.Location = new System.Drawing.Point(30, 184);
             this.cbxOhneRahmen.Name = "cbxOhneRahmen";
-            this.cbxOhneRahmen.Text = "ohne grauen Rand speichern";
+            this.cbxOhneRahmen.Text = Form1.textDeEn("ohne grauen Rand speichern", "Save without the grey border");
             // 
             // btnReset
             // 
             this.btnReset.Location = new System.Drawing.Point(12, 216);
             this.btnReset.Name = "btnReset";
             this.btnReset.Size = new System.Drawing.Size(90, 25);
-            this.btnReset.Text = "Zurücksetzen";
+            this.btnReset.Text = Form1.textDeEn("Zurücksetzen", "Reset");
             this.btnReset.UseVisualStyleBackColor = true;
             this.btnReset.Click += new System.EventHandler(this.btnReset_Click);
             // 
@@ -152,7 +152,7 @@ namespace menu
             this.btnCancel.Location = new System.Drawing.Point(237, 216);
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Size = new System.Drawing.Size(75, 25);
-            this.btnCancel.Text = "Abbrechen";
+            this.btnCancel.Text = Form1.textDeEn("Abbrechen", "Cancel");
             this.btnCancel.UseVisualStyleBackColor = true;
             this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
             // 
@@ -181,7 +181,7 @@ namespace menu
             this.Name = "cvd";
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Text = "Farbsaumkompensation";
+            this.Text = Form1.textDeEn("Farbsaumkompensation", "Colour fringe compensation");
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.cvd_FormClosed);
             ((System.ComponentModel.ISupportInitialize)(this.nudRot)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.nudBlau)).EndInit();

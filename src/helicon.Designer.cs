@@ -39,7 +39,7 @@ namespace menu
             this.cbxAktiv.AutoSize = true;
             this.cbxAktiv.Location = new System.Drawing.Point(12, 12);
             this.cbxAktiv.Name = "cbxAktiv";
-            this.cbxAktiv.Text = "Bilderstapel mit dem Stapelprogramm verrechnen";
+            this.cbxAktiv.Text = Form1.textDeEn("Bilderstapel mit dem Stapelprogramm verrechnen", "Combine image stacks with the stacking program");
             this.cbxAktiv.CheckedChanged += new System.EventHandler(this.cbxAktiv_CheckedChanged);
             // 
             // lblDir
@@ -47,7 +47,7 @@ namespace menu
             this.lblDir.AutoSize = true;
             this.lblDir.Location = new System.Drawing.Point(12, 40);
             this.lblDir.Name = "lblDir";
-            this.lblDir.Text = "Programm:";
+            this.lblDir.Text = Form1.textDeEn("Programm:", "Program:");
             // 
             // txtDir
             // 
@@ -69,7 +69,7 @@ namespace menu
             this.cbxHidden.AutoSize = true;
             this.cbxHidden.Location = new System.Drawing.Point(12, 88);
             this.cbxHidden.Name = "cbxHidden";
-            this.cbxHidden.Text = "im Hintergrund rechnen und das Ergebnis anzeigen";
+            this.cbxHidden.Text = Form1.textDeEn("im Hintergrund rechnen und das Ergebnis anzeigen", "Compute in the background and show the result");
             this.cbxHidden.CheckedChanged += new System.EventHandler(this.cbxHidden_CheckedChanged);
             // 
             // grpRender
@@ -84,19 +84,19 @@ namespace menu
             this.grpRender.Name = "grpRender";
             this.grpRender.Size = new System.Drawing.Size(326, 110);
             this.grpRender.TabStop = false;
-            this.grpRender.Text = "Rendereinstellungen";
+            this.grpRender.Text = Form1.textDeEn("Rendereinstellungen", "Render settings");
             // 
             // lblMethod
             // 
             this.lblMethod.AutoSize = true;
             this.lblMethod.Location = new System.Drawing.Point(10, 24);
             this.lblMethod.Name = "lblMethod";
-            this.lblMethod.Text = "Methode:";
+            this.lblMethod.Text = Form1.textDeEn("Methode:", "Method:");
             // 
             // cbMethod
             // 
             this.cbMethod.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.cbMethod.Items.AddRange(new object[] { "A (Gewichtung)", "B (Tiefenkarte)", "C (Pyramide)" });
+            this.cbMethod.Items.AddRange(new object[] { Form1.textDeEn("A (Gewichtung)", "A (weighting)"), Form1.textDeEn("B (Tiefenkarte)", "B (depth map)"), Form1.textDeEn("C (Pyramide)", "C (pyramid)") });
             this.cbMethod.Location = new System.Drawing.Point(150, 21);
             this.cbMethod.Name = "cbMethod";
             this.cbMethod.Size = new System.Drawing.Size(160, 21);
@@ -123,7 +123,7 @@ namespace menu
             this.lblGlaettung.AutoSize = true;
             this.lblGlaettung.Location = new System.Drawing.Point(10, 81);
             this.lblGlaettung.Name = "lblGlaettung";
-            this.lblGlaettung.Text = "Glättung:";
+            this.lblGlaettung.Text = Form1.textDeEn("Glättung:", "Smoothing:");
             // 
             // nudGlaettung
             // 
@@ -147,7 +147,7 @@ namespace menu
             this.btnCancel.Location = new System.Drawing.Point(263, 236);
             this.btnCancel.Name = "btnCancel";
             this.btnCancel.Size = new System.Drawing.Size(75, 25);
-            this.btnCancel.Text = "Abbrechen";
+            this.btnCancel.Text = Form1.textDeEn("Abbrechen", "Cancel");
             this.btnCancel.UseVisualStyleBackColor = true;
             this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
             // 
@@ -170,7 +170,7 @@ namespace menu
             this.Name = "helicon";
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-            this.Text = "Fokusstapelung";
+            this.Text = Form1.textDeEn("Fokusstapelung", "Focus stacking");
             this.grpRender.ResumeLayout(false);
             this.grpRender.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.nudRadius)).EndInit();

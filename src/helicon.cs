@@ -58,8 +58,8 @@ namespace menu
         {
             using (OpenFileDialog ofd = new OpenFileDialog())
             {
-                ofd.Title = "Programm für die Fokusstapelung";
-                ofd.Filter = "Programme (*.exe)|*.exe|Alle Dateien (*.*)|*.*";
+                ofd.Title = Form1.textDeEn("Programm für die Fokusstapelung", "Program for focus stacking");
+                ofd.Filter = Form1.textDeEn("Programme (*.exe)|*.exe|Alle Dateien (*.*)|*.*", "Programs (*.exe)|*.exe|All files (*.*)|*.*");
                 try
                 {
                     if (this.txtDir.Text.Length > 0 && File.Exists(this.txtDir.Text))
@@ -83,7 +83,7 @@ namespace menu
             string dir = this.txtDir.Text.Trim();
             if (this.cbxAktiv.Checked && !File.Exists(dir))
             {
-                MessageBox.Show(this, "Das Programm für die Fokusstapelung wurde nicht gefunden:\r\n" + dir, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(this, Form1.textDeEn("Das Programm für die Fokusstapelung wurde nicht gefunden:\r\n", "The program for focus stacking was not found:\r\n") + dir, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return;
             }
             this.values.isActive = this.cbxAktiv.Checked;

@@ -400,6 +400,7 @@ namespace menu
                     f.lbl_sharpness.Text = f.tbrSchaerfe.Value.ToString();
                 if (DeviceDenoiseValue != null)
                     f.lbl_Den.Text = f.tbrDenoise.Value.ToString();
+                f.lblGamma.Text = (f.tbrGamma.Value / 100.0).ToString("0.00");
             }
             catch
             {

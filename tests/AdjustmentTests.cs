@@ -366,6 +366,7 @@ namespace Mikroskop.Tests
             {
                 form.TbControlKamera.SelectedIndex = 3;
                 Assert.Equal(100, form.tbrGamma.Value);
+                Assert.Equal(1.0.ToString("0.00"), form.lblGamma.Text);
                 double linear = Grey(Mean(form));
                 form.btn_Gamma045.PerformClick();
                 Assert.Equal(45, Range(form, VCDIDs.VCDID_Gamma).Value);

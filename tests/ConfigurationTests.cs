@@ -261,12 +261,39 @@ namespace Mikroskop.Tests
             var form = TestApp.StartWithCamera(out _);
             try
             {
-                Assert.True(File.Exists(Path.Combine(Path.GetDirectoryName(typeof(Form1).Assembly.Location), "Anleitung.pdf")), "the manual ships beside the program");
-                var before = Process.GetProcesses().Select(p => p.Id).ToList();
-                // With a viewer on the desktop it opens the PDF; without one (as on a bare X server)
-                // the user is told, and the program goes on.
-                var texts = Answer(Item(form, "anleitungZuMikroLivepdfToolStripMenuItem").PerformClick, DialogResult.OK);
-                Assert.True(texts.Count == 1 || Process.GetProcesses().Any(p => !before.Contains(p.Id)));
+                string shipped = Path.Combine(Path.GetDirectoryName(typeof(Form1).Assembly.Location), "Anleitung.pdf");
+                Assert.True(File.Exists(shipped), "the manual ships beside the program");
+                // the program looks beside the entry program, here the test host
+                string manual = Path.Combine(Application.StartupPath, "Anleitung.pdf");
+                bool placed = !File.Exists(manual);
+                if (placed)
+                    File.Copy(shipped, manual);
+                // The desktop's opener (xdg-open) gets the manual's path; without one the user is told,
+                // and the program goes on.
+                string bin = Path.Combine(TestApp.ConfigHome, "bin"), opened = Path.Combine(TestApp.ConfigHome, "opened.txt");
+                Directory.CreateDirectory(bin);
+                File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$@\" > '" + opened + "'\n");
+                Process.Start("/bin/chmod", "+x " + Path.Combine(bin, "xdg-open")).WaitForExit();
+                string path = Environment.GetEnvironmentVariable("PATH");
+                List<string> texts;
+                try
+                {
+                    Environment.SetEnvironmentVariable("PATH", bin);
+                    Assert.Empty(Answer(Item(form, "anleitungZuMikroLivepdfToolStripMenuItem").PerformClick, DialogResult.OK));
+                    for (int i = 0; i < 50 && !File.Exists(opened); i++)
+                        TestApp.Pump(100);
+                    Assert.Equal(manual, File.ReadAllText(opened).Trim());
+
+                    File.Delete(Path.Combine(bin, "xdg-open"));
+                    texts = Answer(Item(form, "anleitungZuMikroLivepdfToolStripMenuItem").PerformClick, DialogResult.OK);
+                    Assert.Single(texts);
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("PATH", path);
+                    if (placed)
+                        File.Delete(manual);
+                }
                 Assert.True(form.Visible);
 
                 texts = Answer(Item(form, "überToolStripMenuItem").PerformClick, DialogResult.OK);

@@ -35,6 +35,8 @@ namespace Mikroskop.Tests
                         new Calibrate("10"), new cfgMicroscope(), new saveAsJPG("probe.jpg", Path.GetTempPath(), main.icImagingControl1),
                         new saveImageOptions(new imageOptions()), new saveVideoOptions(new videoOptions(), main.icImagingControl1),
                         new saveBildfolgeOptions(new imageStack()), new ImageTimer(new imageStack(), main),
+                        new Dynamic(main), new Histogramm(main), new cvd(new cvdKombi("Probe"), main, main.icImagingControl1, false),
+                        new Gamma(main), new helicon(new helicon_values()), new HeliconRender(new helicon_values(), main),
                     };
                     foreach (var form in forms)
                         using (form)

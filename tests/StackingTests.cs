@@ -100,6 +100,7 @@ namespace Mikroskop.Tests
 
                 // the render dialog runs it again on the same folder with other values
                 bool loadedAgain = false;
+                string status = null;
                 TestApp.WhileDialog<HeliconRender>(form.showStackOptions, dlg =>
                 {
                     if (!form.RenderOptsOpen)
@@ -115,10 +116,12 @@ namespace Mikroskop.Tests
                     if (form.HeliconLoader.Enabled)
                         return false;
                     loadedAgain = true;
+                    status = dlg.Controls.Find("lblStatus", true)[0].Text;
                     ((Button)dlg.Controls.Find("btnClose", true)[0]).PerformClick();
                     return true;
                 });
                 Assert.True(loadedAgain);
+                Assert.Equal("", status);
                 Assert.False(form.RenderOptsOpen);
                 Assert.Equal(2, form.HeliconWork.Method);
                 Assert.Equal(0, form.HeliconWork.Glättung);
