@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using menu;
 using Xunit;
+using static Mikroskop.Tests.TestApp;
 
 namespace Mikroskop.Tests
 {
@@ -74,8 +75,6 @@ namespace Mikroskop.Tests
 
         static string[] Items(ComboBox c) => c.Items.Cast<object>().Select(o => o.ToString()).ToArray();
         static string[] Items(ToolStripComboBox c) => c.Items.Cast<object>().Select(o => o.ToString()).ToArray();
-        static T Find<T>(Control parent, string name) where T : Control => (T)parent.Controls.Find(name, true).Single();
-
         static Size LiveImageSize(Form1 form)
         {
             Wait(400);

@@ -9,6 +9,7 @@ using System.Threading;
 using System.Windows.Forms;
 using menu;
 using Xunit;
+using static Mikroskop.Tests.TestApp;
 
 namespace Mikroskop.Tests
 {
@@ -379,16 +380,6 @@ namespace Mikroskop.Tests
         {
             TestApp.ConfigHome = home;
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", home);
-        }
-
-        static ToolStripMenuItem Item(Form1 form, string name)
-        {
-            return (ToolStripMenuItem)typeof(Form1).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
-        }
-
-        static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true).Single();
         }
 
         /// <summary>Bearbeiten → Einstellungen, values changed, OK.</summary>

@@ -217,12 +217,12 @@ namespace Mikroskop.Tests
                 Histogramm h = form.hstWindow;
                 Assert.NotNull(h);
                 Assert.True(h.Visible);
-                Assert.True(PumpUntil(() => h.counts[1].Sum() > 0));
+                Assert.True(TestApp.WaitFor(() => h.counts[1].Sum() > 0, 60000));
                 Assert.All(Enumerable.Range(0, 3), c => Assert.True(h.counts[c].Skip(1).Sum() > 1000, "channel " + c));
 
                 // the red channel of the live image goes dark: its histogram follows
                 form.icImagingControl1.findRange(VCDIDs.VCDID_WhiteBalance, VCDIDs.VCDElement_WhiteBalanceRed).Value = 0;
-                Assert.True(PumpUntil(() => h.counts[0][0] == h.counts[0].Sum()));
+                Assert.True(TestApp.WaitFor(() => h.counts[0][0] == h.counts[0].Sum(), 60000));
                 Assert.True(h.counts[1].Skip(1).Sum() > 1000, "green stays");
                 h.Close();
                 Assert.Null(form.hstWindow);
@@ -370,7 +370,7 @@ namespace Mikroskop.Tests
         {
             string dir = Path.Combine(TestApp.ConfigHome, "MikroLive");
             string found = null;
-            PumpUntil(() => (found = Directory.GetFiles(dir, "deshade_*.des").FirstOrDefault()) != null, ms);
+            TestApp.WaitFor(() => (found = Directory.GetFiles(dir, "deshade_*.des").FirstOrDefault()) != null, ms);
             return found;
         }
 
@@ -383,7 +383,7 @@ namespace Mikroskop.Tests
             form.icImagingControl1.ImageAvailable += count;
             try
             {
-                Assert.True(PumpUntil(() => frames >= 4), "the live image runs");
+                Assert.True(TestApp.WaitFor(() => frames >= 4, 60000), "the live image runs");
             }
             finally
             {
@@ -391,18 +391,6 @@ namespace Mikroskop.Tests
             }
             form.icImagingControl1.MemorySnapImage();
             return form.icImagingControl1.ImageActiveBuffer.Bitmap;
-        }
-
-        static bool PumpUntil(Func<bool> done, int ms = 60000)
-        {
-            DateTime end = DateTime.Now.AddMilliseconds(ms);
-            while (!done())
-            {
-                if (DateTime.Now > end)
-                    return false;
-                TestApp.Pump(50);
-            }
-            return true;
         }
 
         /// <summary>Brightness near the top left corner against the middle of the image.</summary>

@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using menu;
 using Xunit;
+using static Mikroskop.Tests.TestApp;
 
 namespace Mikroskop.Tests
 {
@@ -42,16 +43,6 @@ namespace Mikroskop.Tests
         {
             ic.MemorySnapImage();
             return ic.ImageActiveBuffer.Bitmap;
-        }
-
-        static bool SamePixels(Bitmap a, Bitmap b)
-        {
-            if (a.Size != b.Size) return false;
-            for (int y = 0; y < a.Height; y += 29)
-                for (int x = 0; x < a.Width; x += 29)
-                    if (a.GetPixel(x, y) != b.GetPixel(x, y))
-                        return false;
-            return true;
         }
 
         /// <summary>The image changes within three seconds (a busy machine may be slow).</summary>

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using menu;
 using mli_files;
 using Xunit;
+using static Mikroskop.Tests.TestApp;
 
 namespace Mikroskop.Tests
 {
@@ -65,9 +66,6 @@ namespace Mikroskop.Tests
             Raise(Layer(d), "DoubleClick", EventArgs.Empty);
             Mouse(Layer(d), "MouseUp", MouseButtons.Left, x, y);
         }
-
-        static T Field<T>(object o, string name) =>
-            (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
 
         /// <summary>A key as the window system gives it to the form (ProcessCmdKey first).</summary>
         static void Key(Form f, Keys k)

@@ -6,6 +6,7 @@ using System.Threading;
 using System.Windows.Forms;
 using menu;
 using Xunit;
+using static Mikroskop.Tests.TestApp;
 
 namespace Mikroskop.Tests
 {
@@ -300,16 +301,6 @@ namespace Mikroskop.Tests
                 click();
             else
                 Assert.NotNull(TestApp.WhileDialog<FormObjektivvergleich>(click, q => { question(q); return true; }));
-        }
-
-        static ToolStripMenuItem Item(Form1 form, string name)
-        {
-            return (ToolStripMenuItem)typeof(Form1).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
-        }
-
-        static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true).Single();
         }
 
         static void AnswerMessageBox(Action action, DialogResult answer)

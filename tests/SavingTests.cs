@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using menu;
 using mli_files;
 using Xunit;
+using static Mikroskop.Tests.TestApp;
 
 namespace Mikroskop.Tests
 {
@@ -382,22 +383,6 @@ namespace Mikroskop.Tests
             }
         }
 
-        static bool SamePixels(Bitmap a, Bitmap b)
-        {
-            if (a.Size != b.Size)
-                return false;
-            for (int y = 0; y < a.Height; y += 37)
-                for (int x = 0; x < a.Width; x += 37)
-                    if (a.GetPixel(x, y).ToArgb() != b.GetPixel(x, y).ToArgb())
-                        return false;
-            return true;
-        }
-
-        static T Find<T>(Control parent, string name) where T : Control
-        {
-            return (T)parent.Controls.Find(name, true).Single();
-        }
-
         /// <summary>Runs action; answers the first visible form that isIt accepts.</summary>
         static Form Answer(Action action, Func<Form, bool> isIt, Action<Form> answer)
         {
@@ -405,13 +390,12 @@ namespace Mikroskop.Tests
             var timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
-                if (seen != null)
-                    return;
+                // the first such form is answered again while it stays open: an answer given
+                // before the dialog has finished setting itself up can be lost
                 var dlg = Application.OpenForms.Cast<Form>().ToArray().FirstOrDefault(f => f.Visible && isIt(f));
-                if (dlg == null)
+                if (dlg == null || (seen != null && dlg != seen))
                     return;
                 seen = dlg;
-                timer.Stop();
                 answer(dlg);
             };
             timer.Start();

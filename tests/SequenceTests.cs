@@ -6,16 +6,12 @@ using System.Reflection;
 using System.Windows.Forms;
 using menu;
 using Xunit;
+using static Mikroskop.Tests.TestApp;
 
 namespace Mikroskop.Tests
 {
     public class SequenceTests
     {
-        static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
-        }
-
         static Form1 Start(out string folder)
         {
             TestApp.NewConfigFolder();
@@ -69,21 +65,6 @@ namespace Mikroskop.Tests
             try { action(); }
             finally { timer.Stop(); timer.Dispose(); }
             return text;
-        }
-
-        static bool WaitFor(Func<bool> done, int ms)
-        {
-            var end = DateTime.Now.AddMilliseconds(ms);
-            while (!done() && DateTime.Now < end)
-                TestApp.Pump(100);
-            return done();
-        }
-
-        static Bitmap ReadImage(string file)
-        {
-            using (var fs = new FileStream(file, FileMode.Open, FileAccess.Read))
-            using (var img = Image.FromStream(fs))
-                return new Bitmap(img);
         }
 
         static string[] Names(string folder)

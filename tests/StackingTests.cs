@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using menu;
 using Xunit;
+using static Mikroskop.Tests.TestApp;
 
 namespace Mikroskop.Tests
 {
@@ -44,32 +45,6 @@ namespace Mikroskop.Tests
                 form.tsbtnEinzelbild_speichern.PerformClick();
                 TestApp.Pump(200);
             }
-        }
-
-        static bool WaitFor(Func<bool> done, int ms)
-        {
-            var end = DateTime.Now.AddMilliseconds(ms);
-            while (!done() && DateTime.Now < end)
-                TestApp.Pump(100);
-            return done();
-        }
-
-        static Bitmap ReadImage(string file)
-        {
-            using (var fs = new FileStream(file, FileMode.Open, FileAccess.Read))
-            using (var img = Image.FromStream(fs))
-                return new Bitmap(img);
-        }
-
-        static bool SamePixels(Bitmap a, Bitmap b)
-        {
-            if (a.Size != b.Size)
-                return false;
-            for (int y = 0; y < a.Height; y += 31)
-                for (int x = 0; x < a.Width; x += 31)
-                    if (a.GetPixel(x, y).ToArgb() != b.GetPixel(x, y).ToArgb())
-                        return false;
-            return true;
         }
 
         [Fact]

@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using menu;
 using Xunit;
+using static Mikroskop.Tests.TestApp;
 
 namespace Mikroskop.Tests
 {
@@ -36,13 +37,5 @@ namespace Mikroskop.Tests
             Assert.True(File.Exists(TestApp.ConfigFile), "closing saves the configuration");
         }
 
-        static bool SamePixels(Bitmap a, Bitmap b)
-        {
-            for (int y = 0; y < a.Height; y += 37)
-                for (int x = 0; x < a.Width; x += 37)
-                    if (a.GetPixel(x, y) != b.GetPixel(x, y))
-                        return false;
-            return true;
-        }
     }
 }

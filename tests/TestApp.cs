@@ -1,6 +1,8 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using menu;
 
@@ -62,6 +64,41 @@ namespace Mikroskop.Tests
             Pump(1500);
             return form;
         }
+
+        /// <summary>Pumps the message loop until done says so or ms have passed.</summary>
+        internal static bool WaitFor(Func<bool> done, int ms)
+        {
+            var end = DateTime.Now.AddMilliseconds(ms);
+            while (!done() && DateTime.Now < end)
+                Pump(100);
+            return done();
+        }
+
+        internal static Bitmap ReadImage(string file)
+        {
+            using (var fs = new FileStream(file, FileMode.Open, FileAccess.Read))
+            using (var img = Image.FromStream(fs))
+                return new Bitmap(img);
+        }
+
+        /// <summary>Same size and the same colour at every 29th pixel of every 29th row.</summary>
+        internal static bool SamePixels(Bitmap a, Bitmap b)
+        {
+            if (a.Size != b.Size)
+                return false;
+            for (int y = 0; y < a.Height; y += 29)
+                for (int x = 0; x < a.Width; x += 29)
+                    if (a.GetPixel(x, y).ToArgb() != b.GetPixel(x, y).ToArgb())
+                        return false;
+            return true;
+        }
+
+        internal static T Find<T>(Control parent, string name) where T : Control => (T)parent.Controls.Find(name, true).Single();
+
+        internal static T Field<T>(object o, string name) =>
+            (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+
+        internal static ToolStripMenuItem Item(Form1 form, string name) => Field<ToolStripMenuItem>(form, name);
 
         internal static void Pump(int ms)
         {
