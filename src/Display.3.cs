@@ -5,6 +5,7 @@ using System.Drawing.Imaging;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Collections.Generic;
+using System.Linq;
 using TIS.Imaging;
 using mli_files;
 
@@ -1462,7 +1463,7 @@ namespace menu
             if (MLIMode)
             {
                 if (!MLIWasChanged && mliState != null)
-                    MLIWasChanged = !sameState(mliState, drawingsState());
+                    MLIWasChanged = !mliState.SequenceEqual(drawingsState());
                 if (MLIWasChanged)
                 {
                     fileToReplace = openFile;
@@ -1513,16 +1514,6 @@ namespace menu
             }
         }
 
-        private static bool sameState(byte[] a, byte[] b)
-        {
-            if (a.Length != b.Length)
-                return false;
-            for (int i = 0; i < a.Length; i++)
-                if (a[i] != b[i])
-                    return false;
-            return true;
-        }
-
         // nach dem Speichern der offenen MLI-Datei: sie gilt als unverändert
         internal void mliSaved(mli m, string file)
         {
@@ -1557,12 +1548,7 @@ namespace menu
         {
             if (string.IsNullOrEmpty(icImagingControl2.Device) || MainWnd.cbxMikroskop.SelectedIndex == -1 || MainWnd.TheScope == null)
                 return;
-            // wie Form1.findCam, aber für die Kamera dieser Anzeige
-            GenericCam myCam;
-            if (!icImagingControl2.isAnalogCam)
-                myCam = (GenericCam)MainWnd.IEEECams[MainWnd.IEEECams.GetDeviceIndex(icImagingControl2.Device, icImagingControl2.serialNumber())];
-            else
-                myCam = (GenericCam)MainWnd.Cameras[MainWnd.Cameras.GetCamIndex(icImagingControl2.CamName)];
+            GenericCam myCam = MainWnd.findCam(icImagingControl2);
             if (!myCam.Savescope)
                 return;
             myCam.MyScope = MainWnd.cbxMikroskop.SelectedItem.ToString();

@@ -842,17 +842,22 @@ public partial class Form1 : Form
 
         internal GenericCam findCam()
         {
+            return findCam(icImagingControl1);
+        }
+
+        internal GenericCam findCam(myImagingControl ic)
+        {
             int i;
             // The index comes from the lookup without any check; a camera missing from its list
             // makes the indexing fail.
-            if (!icImagingControl1.isAnalogCam)
+            if (!ic.isAnalogCam)
             {
-                i = IEEECams.GetDeviceIndex(icImagingControl1.Device, icImagingControl1.serialNumber());
+                i = IEEECams.GetDeviceIndex(ic.Device, ic.serialNumber());
                 return (GenericCam) IEEECams[i];
             }
             else
             {
-                int j = Cameras.GetCamIndex(icImagingControl1.CamName);
+                int j = Cameras.GetCamIndex(ic.CamName);
                 return (GenericCam) Cameras[j];
             }
         }

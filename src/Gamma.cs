@@ -29,16 +29,13 @@ namespace menu
             {
                 return;
             }
-            this.fromCode = true;
             TrackBar src = this.TForm.tbrGamma;
             this.tbrGammaDiag.Minimum = src.Minimum;
             this.tbrGammaDiag.Maximum = src.Maximum;
-            this.tbrGammaDiag.Value = Math.Max(src.Minimum, Math.Min(src.Maximum, src.Value));
             this.tbrGammaDiag.Enabled = src.Enabled;
             this.btn045.Enabled = this.TForm.btn_Gamma045.Enabled;
             this.btn100.Enabled = this.TForm.btnGamma_eins.Enabled;
-            this.showValue();
-            this.fromCode = false;
+            this.takeValue();
         }
 
         /// <summary>
