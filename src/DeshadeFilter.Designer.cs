@@ -136,7 +136,7 @@ namespace menu
         public unsafe override bool Transform(IFrame src, IFrame dest)
             {
                 // check ob Y800 oder RGB => wenn Y800 gewählt, dann alles (Prog und HW) konvertiert auf RGB32 entzerren, solange "Graufläche" im gerät ist
-            if (myVideoFormat.Substring(0, 4) == "Y800")
+            if (myVideoFormat != null && myVideoFormat.Substring(0, 4) == "Y800")
                 {
                     // 2nd image is reconstruction image
                     if (isFirstRound)
@@ -156,7 +156,7 @@ namespace menu
                         return false;
 
                     int quad = 0;
-                if (format.Substring(0, 5) == "RGB32")
+                if (src.FrameType.Subtype == MediaSubtypes.RGB32)
                     {
                     quad = 4;
                     }
@@ -176,7 +176,7 @@ namespace menu
                             
                             monobasis = new int[imgSize + 1];
                             int j;
-                            for (j = 0; j < imgSize; j++)
+                            for (j = 0; j <= imgSize; j++)
                             {
                                 monobasis[j] = *srcPtr++;
                             }
@@ -212,14 +212,14 @@ namespace menu
                         else
                         {
                             int i;
-                            for (i = 0; i < imgSize; i++)
+                            for (i = 0; i <= imgSize; i++)
                             {
                                 monobasis[i] = monobasis[i] + *srcPtr++;
                             }
                             if (counter == 5)
                             {
                                 // image average of 5 rounds
-                                for (int k = 0; k < imgSize; k++)
+                                for (int k = 0; k <= imgSize; k++)
                                 {
                                     monobasis[k] = monobasis[k] / 5;
                                 }
@@ -271,7 +271,7 @@ namespace menu
                             i++; // because i is modifed locally we can reuse it
 
                             // need for alignment of buffer with RGB32 (4th byte "ignored")
-                            if (format.Substring(0, 5) == "RGB32")
+                            if (quad == 4)
                             {
                                 srcPtr++;
                                 i++;

@@ -399,6 +399,7 @@ public partial class Form1 : Form
         private void manageOpenCamForm(bool changecam, bool resetcam)
         {
             computerInfo = new ComputerInfo();
+            PerformanceChecker?.Dispose();
             PerformanceChecker = new Timer();
             PerformanceChecker.Interval = 1500;
             PerformanceChecker.Tick += checkPerformance;
@@ -873,7 +874,7 @@ public partial class Form1 : Form
         private void comboBoxCamera_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Nothing happens when the selected entry already names the open device.
-            if (icImagingControl1.Device != cbxKamera.Items[cbxKamera.SelectedIndex].ToString())
+            if (cbxKamera.SelectedIndex >= 0 && icImagingControl1.Device != cbxKamera.Items[cbxKamera.SelectedIndex].ToString())
             {
                 if (!ChangeDispaly)
                 {

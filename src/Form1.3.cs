@@ -421,7 +421,8 @@ namespace menu
             // Anti-aliasing and denoise are only restored while the stream is stopped, so live
             // video is stopped only when one of them was on. The restart further down uses the
             // same test, so the two must stay in step.
-            if (this.icImagingControl1.LiveVideoRunning)
+            bool wasRunning = this.icImagingControl1.LiveVideoRunning;
+            if (wasRunning)
             {
                 if (this.boostValues.isAntiAlias || this.boostValues.denoiseLevel != 0)
                     this.icImagingControl1.ICLiveStop(); 
@@ -440,10 +441,9 @@ namespace menu
             this.tbrBlackpoint.Value = 0;
             this.lbl_spt.Text = "0";
             manageBlackValue();
-            // Live video is restarted only under the same condition used to stop it. If the stream
-            // was not running before, this still starts it whenever anti-aliasing or denoise was
-            // saved as on.
-            if (this.boostValues.isAntiAlias || this.boostValues.denoiseLevel != 0)
+            // Live video is restarted only under the same condition used to stop it, and only
+            // when it was running before.
+            if (wasRunning && (this.boostValues.isAntiAlias || this.boostValues.denoiseLevel != 0))
                 this.icImagingControl1.ICLiveStart(true);
 
             this.comesFromBoostManaging = false;
@@ -458,7 +458,8 @@ namespace menu
             this.boostMode = false;
 
             this.comesFromBoostManaging = true;
-            if (this.icImagingControl1.LiveVideoRunning)
+            bool wasRunning = this.icImagingControl1.LiveVideoRunning;
+            if (wasRunning)
             {
                 if (this.boostValues.isAntiAlias || this.boostValues.denoiseLevel != 0)
                     this.icImagingControl1.ICLiveStop();
@@ -495,7 +496,7 @@ namespace menu
             this.lbl_spt.Text = this.tbrBlackpoint.Value.ToString();
             manageBlackValue();
 
-            if (this.boostValues.isAntiAlias || this.boostValues.denoiseLevel != 0)
+            if (wasRunning && (this.boostValues.isAntiAlias || this.boostValues.denoiseLevel != 0))
                 this.icImagingControl1.ICLiveStart(true);   
 
             this.comesFromBoostManaging = false;
@@ -654,9 +655,11 @@ namespace menu
                 }
 
                 this.manageSelectedIndex(false);
-                // The last format item is the ROI slot. If it was renamed for an ROI, it is reset
-                // to T5 and ROI mode is turned off.
-                if ((string)cbxFormat.Items[cbxFormat.Items.Count - 1] != Res2.T5)
+                // The last item of a fixed format list is the ROI slot (a list of the device's own
+                // formats has none). If it was renamed for an ROI, it is reset to T5 and ROI mode
+                // is turned off.
+                if (cbxFormat.Items.Count > 0 && (string)cbxFormat.Items[cbxFormat.Items.Count - 1] != Res2.T5
+                    && !Array.Exists(icImagingControl1.VideoFormats, vf => (string)vf == (string)cbxFormat.Items[cbxFormat.Items.Count - 1]))
                 {
                     cbxFormat.Items[cbxFormat.Items.Count - 1] = Res2.T5;
                     MeasureDisplay.ROIMode = false;

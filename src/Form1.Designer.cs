@@ -197,6 +197,7 @@ namespace menu
                         this.IEEECams.Add(new IEEEDef(dt, serial, icImagingControl1.VideoFormats));
                     }
 
+                    int configItems = tsmiKamerakonfiguration.DropDownItems.Count;
                     switch (icImagingControl1.Device)
                     {
                         case "DFx 41AU02":
@@ -256,7 +257,8 @@ namespace menu
                     }
                     try
                     {
-                        tsmiKamerakonfiguration.DropDownItems[tsmiKamerakonfiguration.DropDownItems.Count - 1].Click += new System.EventHandler(this.configDigitalCam);
+                        if (tsmiKamerakonfiguration.DropDownItems.Count > configItems)
+                            tsmiKamerakonfiguration.DropDownItems[tsmiKamerakonfiguration.DropDownItems.Count - 1].Click += new System.EventHandler(this.configDigitalCam);
                     }
                     catch { }
 

@@ -327,9 +327,9 @@ namespace menu
             }
             if (rbtnS3.Checked)
             {
-                if (tbr_Diag.Value > 1587)
-                    tbr_Diag.Value = 1587;
-                tbr_Diag.Maximum = 1587;
+                if (tbr_Diag.Value > 1578)
+                    tbr_Diag.Value = 1578;
+                tbr_Diag.Maximum = 1578;
             }
             if (rbtnS4.Checked)
             {
@@ -808,6 +808,7 @@ namespace menu
                     {
                         cbx_FOV.Checked = false;
                     }
+                    fov_params.Dispose();
                 }
                 else drawAll(true);
 
@@ -1082,6 +1083,7 @@ namespace menu
             if ( erase  ) thePen = new Pen(icImagingControl3.OverlayBitmap.DropOutColor, 6);
             else thePen = new Pen(Color.Black, 6);
             overlayGraphics.DrawRectangle(thePen, rx, ry, realSize.Width, realSize.Height);
+            thePen.Dispose();
             icImagingControl3.OverlayBitmap.ReleaseGraphics(overlayGraphics);
             
         }
@@ -1118,11 +1120,11 @@ namespace menu
             
             Graphics overlayGraphics = icImagingControl3.OverlayBitmap.GetGraphics();
             overlayGraphics.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
-            // The brush is created inside the call.
             if (isNew)
-                overlayGraphics.FillRectangle(new SolidBrush(Color.Black),
+                overlayGraphics.FillRectangle(Brushes.Black,
                                     new Rectangle(new Point(0,0), icImagingControl3.ImageSize));
-            overlayGraphics.FillEllipse(new SolidBrush(icImagingControl3.OverlayBitmap.DropOutColor),
+            using (SolidBrush dropOut = new SolidBrush(icImagingControl3.OverlayBitmap.DropOutColor))
+                overlayGraphics.FillEllipse(dropOut,
                                 new Rectangle(tl, new Size(r * 2, r * 2)));
 
             icImagingControl3.OverlayBitmap.ReleaseGraphics(overlayGraphics);

@@ -349,6 +349,27 @@ namespace Mikroskop.Tests
         }
 
         [Fact]
+        public void CameraOfAnotherFamilyKeepsTheFormatsItReportsWhenOneIsChosen()
+        {
+            File.WriteAllLines(devicesFile, new[] { "DFK 23G274; 22810274; RGB24 (1280x960), RGB24 (640x480), Y800 (1280x960); 15, 7.5" });
+            var form = Start(null, "RGB24 (640x480)");
+            try
+            {
+                Assert.Equal(new[] { "RGB24 (1280x960)", "RGB24 (640x480)" }, Items(form.cbxFormat));
+                Assert.Equal("RGB24 (640x480)", form.icImagingControl1.VideoFormat);
+                Assert.Equal(new Size(640, 480), LiveImageSize(form));
+
+                // no camera selected in the combo: the open camera stays
+                form.cbxKamera.SelectedIndex = -1;
+                Assert.True(form.icImagingControl1.LiveVideoRunning);
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
+        [Fact]
         public void DeviceIndexMatchesNameAndSerialAlsoForTheNumberedSecondDevice()
         {
             var list = new IEEEList { new IEEEDef("USB39 X183 F", "1"), new IEEEDef("USB39 X183 F", "2") };
