@@ -97,22 +97,22 @@ namespace menu
 						hp.StartInfo.FileName = this.HeliconFocus.dir;
 						if(HeliconFocus.HeliconHidden) {
 							// "Error" means an old result.bmp could not be deleted. The process is
-							// then closed without being started.
+							// then closed without being started, and the interface is unlocked below.
 							hp.StartInfo.Arguments = runHeliconHidden(HeliconFocus);
-							if(hp.StartInfo.Arguments == "Error") {
-								hp.Close();
-								return;
+							if(hp.StartInfo.Arguments != "Error") {
+								// A copy of the settings used for this run. showStackOptions opens the
+								// render dialog only when this is non-null.
+								this.HeliconWork = HeliconFocus.copyThis();
 							}
-							// A copy of the settings used for this run. showStackOptions opens the
-							// render dialog only when this is non-null.
-							this.HeliconWork = HeliconFocus.copyThis();
 						}
 						else {
 							// In visible mode the tool receives only the stack folder.
 							string htxt = this.baseDir;
 							hp.StartInfo.Arguments = htxt;
 						}
-						hp.Start();
+						if(hp.StartInfo.Arguments != "Error") hp.Start();
+						// Releases the handle only; the started tool runs on.
+						hp.Close();
 					}
 					else {
 						// The folder is kept while the render options dialog is open. A failed
