@@ -257,8 +257,8 @@ namespace menu
         private void btn_Gamma_Click(object sender, EventArgs e)
         {
             // Opens modally, blocking the toolbar until the gamma dialog closes.
-            Gamma gammaDiag = new Gamma(this.TForm);
-            gammaDiag.ShowDialog();
+            using (Gamma gammaDiag = new Gamma(this.TForm))
+                gammaDiag.ShowDialog();
         }
 
         private void label2_ForeColorChanged(object sender, EventArgs e)
