@@ -252,7 +252,7 @@ namespace menu
 		/// </summary>
 		public override bool Equals(object obj)
 		{
-			if (Convert.IsDBNull(obj))
+			if (obj == null || Convert.IsDBNull(obj))
 			{
 				return false;
 			}

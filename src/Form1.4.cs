@@ -1086,7 +1086,7 @@ namespace menu
                 fs.Close();
                 // The file is deleted so the same unreadable configuration does not fail again on
                 // every start; the next save writes a fresh one.
-                File.Delete(cfgpath);//Damit der Fehler nicht immer wieder auftritt. (Wird als None-Type zurückgegeben und führt zum Absturz)
+                File.Delete(restoreOldConfig ? myOldAppdata : cfgpath);//Damit der Fehler nicht immer wieder auftritt. (Wird als None-Type zurückgegeben und führt zum Absturz)
                 return false;
             }
         }

@@ -98,7 +98,7 @@ namespace menu
                     }
                     else
                     {
-                        MeasureDisplay.tsmiNeueZaehlungMitNamen.Checked = true;
+                        PMS.NeueZahlungBenennen = true;
                     }
                 }
             }
@@ -538,7 +538,7 @@ namespace menu
                 }
                 // FS-Zoomerei ist aus
                 icImagingControl1.TopLayer.fsZoomMode = false;
-                icImagingControl1.TopLayer.tsmiZoomCtx.Text = "Zoom: 100%";
+                icImagingControl1.TopLayer.tsmiZoomCtx.Text = "Zoom: Best-Fit";
             }
         }
 

@@ -29,7 +29,7 @@ namespace menu
                 // 100% and 110% (aka smal screens)
                 BottomLine = 1.07f;
             }
-            else if (dpi <= 1.5)
+            else if (dpi < 1.5f)
             {
                 // 125%
                 BottomLine = 1.05f;
