@@ -38,7 +38,7 @@ internal class ImageTimer : Form
 
 	internal int numberOfPics;
 
-	internal int completeTime;
+	internal long completeTime;
 
 	internal int Intervall;
 
@@ -248,11 +248,13 @@ internal class ImageTimer : Form
 
 	private void einstellungen()
 	{
-		saveBildfolgeOptions saveBildfolgeOptions = new saveBildfolgeOptions(imgStack);
-		if (saveBildfolgeOptions.ShowDialog() == DialogResult.OK)
+		using (saveBildfolgeOptions saveBildfolgeOptions = new saveBildfolgeOptions(imgStack))
 		{
-			initializeValues();
-			hauptFenster.saveConfiguration();
+			if (saveBildfolgeOptions.ShowDialog() == DialogResult.OK)
+			{
+				initializeValues();
+				hauptFenster.saveConfiguration();
+			}
 		}
 	}
 
@@ -314,8 +316,9 @@ internal class ImageTimer : Form
 			{
 				int num2 = imgStack.minutes * 60 + imgStack.seconds;
 				// Expected image count is the total duration divided by the interval, both in
-				// seconds. Example: 10 min at 30 s gives 20 images.
-				num = (imgStack.numberOfMinutes * 60 + imgStack.numberOfSeconds) / num2;
+				// seconds. Example: 10 min at 30 s gives 20 images. Every-frame mode (0 s) saves one
+				// image per frame, so there it is the duration times the frame rate.
+				num = ((num2 > 0) ? ((imgStack.numberOfMinutes * 60 + imgStack.numberOfSeconds) / num2) : ((int)((imgStack.numberOfMinutes * 60 + imgStack.numberOfSeconds) * hauptFenster.icImagingControl1.DeviceFrameRate)));
 			}
 			int imageWidth = hauptFenster.icImagingControl1.ImageWidth;
 			int imageHeight = hauptFenster.icImagingControl1.ImageHeight;
@@ -345,20 +348,23 @@ internal class ImageTimer : Form
 		// Milliseconds. Example: 1 min 30 s gives 90000.
 		Intervall = imgStack.minutes * 60000 + imgStack.seconds * 1000;
 		numberOfPics = imgStack.numberOfFrames;
-		completeTime = imgStack.numberOfMinutes * 60000 + imgStack.numberOfSeconds * 1000;
+		completeTime = imgStack.numberOfMinutes * 60000L + imgStack.numberOfSeconds * 1000L;
 		DateTime now = DateTime.Now;
 		btnBildfolgeStart.Enabled = false;
 		btnBildfolgeStoppen.Enabled = true;
 		btnEinstellungen.Enabled = false;
 		lblStackEndsAfter.Text = Res2.T138;
 		// Antialiasing is turned off while recording, and the fact that it was on is kept in
-		// antialiasingwasactive.
+		// antialiasingwasactive, so endStack can turn it on again.
 		if (hauptFenster.cbx_Antialiasing.Checked)
 		{
 			hauptFenster.cbx_Antialiasing.Checked = false;
 			antialiasingwasactive = true;
 		}
 		aktualisierer.Stop();
+		// Resetting to the "not yet set" value makes sekunde_Tick compute the end on its first
+		// tick. It is reset before frames are subscribed, so no frame sees the last series' end.
+		endOfStack = baseTime;
 		if (!snapeveryimage)
 		{
 			aufzeichnung.Enabled = true;
@@ -377,9 +383,6 @@ internal class ImageTimer : Form
 		{
 			hauptFenster.MeasureDisplay.runTimeAnnot.start();
 		}
-		// Resetting to the "not yet set" value makes sekunde_Tick compute the end on its first
-		// tick.
-		endOfStack = baseTime;
 		sekunde.Enabled = true;
 		aufzeichnung_laeuft = true;
 		hauptFenster.ControlBox = false;
@@ -492,8 +495,10 @@ internal class ImageTimer : Form
 			{
 				if (hauptFenster.icImagingControl1.FreezeFrameActive && hauptFenster.icImagingControl1.still_Image_Is_CVD_Corrected && hauptFenster.icImagingControl1.save_CVD_Corrected_Image_Without_Border)
 				{
-					Bitmap bitmap = buffer.Bitmap.Clone(new Rectangle(hauptFenster.icImagingControl1.startPointCVDImage, hauptFenster.icImagingControl1.sizeCVDImage), buffer.Bitmap.PixelFormat);
-					bitmap.Save(fileName);
+					using (Bitmap bitmap = buffer.Bitmap.Clone(new Rectangle(hauptFenster.icImagingControl1.startPointCVDImage, hauptFenster.icImagingControl1.sizeCVDImage), buffer.Bitmap.PixelFormat))
+					{
+						bitmap.Save(fileName, System.Drawing.Imaging.ImageFormat.Bmp);
+					}
 				}
 				else
 				{
@@ -604,7 +609,7 @@ internal class ImageTimer : Form
 		setEndOfStack();
 		lblNextImage.Text = "";
 		aktualisierer.Start();
-		aufzeichnung.Interval = 1;
+		aufzeichnung.Interval = 999;
 		sekunde.Interval = 1;
 		imgStack.idx = 1;
 		hauptFenster.MeasureDisplay.paintAll();
@@ -614,6 +619,11 @@ internal class ImageTimer : Form
 		}
 		hauptFenster.ControlBox = true;
 		hauptFenster.Aufnahme = false;
+		if (antialiasingwasactive)
+		{
+			hauptFenster.cbx_Antialiasing.Checked = true;
+			antialiasingwasactive = false;
+		}
 	}
 
 	/// <summary>

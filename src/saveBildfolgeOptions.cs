@@ -218,26 +218,28 @@ namespace menu
 
         private void selectPathForSequence()
         {
-            FolderBrowserDialog folderbrowserdialog = new FolderBrowserDialog();
-            folderbrowserdialog.Description = Res2.T1009;
-
-            if (folderbrowserdialog.ShowDialog() == DialogResult.OK)
+            using (FolderBrowserDialog folderbrowserdialog = new FolderBrowserDialog())
             {
-                FileAttributes attributes = File.GetAttributes(folderbrowserdialog.SelectedPath);
+                folderbrowserdialog.Description = Res2.T1009;
 
-                // keep only the read-only attribute
-                attributes &= FileAttributes.ReadOnly;
+                if (folderbrowserdialog.ShowDialog() == DialogResult.OK)
+                {
+                    FileAttributes attributes = File.GetAttributes(folderbrowserdialog.SelectedPath);
 
-                if (attributes == FileAttributes.ReadOnly)
-                {
-                    MessageBox.Show("Wählen Sie einen anderen Ordner.", "Ordner ist schreibgeschützt", MessageBoxButtons.OK, MessageBoxIcon.Error);
-                    // Opens the browser again until a folder without the read-only flag is chosen
-                    // or the user cancels. Cancel leaves the folder box unchanged.
-                    selectPathForSequence();
-                }
-                else
-                {
-                    this.tbxOrdner.Text = folderbrowserdialog.SelectedPath;
+                    // keep only the read-only attribute
+                    attributes &= FileAttributes.ReadOnly;
+
+                    if (attributes == FileAttributes.ReadOnly)
+                    {
+                        MessageBox.Show("Wählen Sie einen anderen Ordner.", "Ordner ist schreibgeschützt", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        // Opens the browser again until a folder without the read-only flag is chosen
+                        // or the user cancels. Cancel leaves the folder box unchanged.
+                        selectPathForSequence();
+                    }
+                    else
+                    {
+                        this.tbxOrdner.Text = folderbrowserdialog.SelectedPath;
+                    }
                 }
             }
         }
@@ -307,6 +309,20 @@ namespace menu
 
 
                 
+
+                    // The key filter stops only typed characters, so a pasted text or a number too
+                    // long for Int32 is refused here, before Convert.ToInt32 below would throw.
+                    foreach (TextBox Zahlenfeld in new TextBox[] { tbxIntervallMinuten, tbxIntervallSekunden, tbxEndeMinuten, tbxEndeSekunden, tbxEndeNumberOfFrames })
+                    {
+                        int Zahl;
+                        if (!int.TryParse(Zahlenfeld.Text, System.Globalization.NumberStyles.None, null, out Zahl))
+                        {
+                            MessageBox.Show(Form1.textDeEn("Bitte geben Sie eine ganze Zahl ein.", "Please enter a whole number."), Form1.textDeEn("Ungültige Zahl", "Invalid number"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
+                            this.tabControl1.SelectedTab = this.tabPage3;
+                            Zahlenfeld.Focus();
+                            return;
+                        }
+                    }
 
                     int Minuten, Sekunden, Rest;
                     if (this.tbxDateisuffix.Text != "")
@@ -415,9 +431,9 @@ namespace menu
                     this.options.seconds = Rest;
 
 
-                    // This rejects the interval only when both parts exceed their bounds. 61 min 2
-                    // s is rejected, while 61 min 0 s and 61 min 1 s pass.
-                    if (this.options.minutes > 60 && this.options.seconds > 1)
+                    // The interval may be 60 min at most. 60 min 0 s passes, while 60 min 1 s and
+                    // 61 min 0 s are rejected.
+                    if (this.options.minutes > 60 || (this.options.minutes == 60 && this.options.seconds > 0))
                     {
                         MessageBox.Show(Res1.M188, Res1.M189, MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
                         this.tabControl1.SelectedTab = this.tabPage3;
@@ -548,26 +564,28 @@ namespace menu
 
 
 
+        /// <summary>
+        /// Enter runs the same checks as the OK button. It is taken on key down, so the release of
+        /// an Enter that closed a message box or the folder picker does not run them again.
+        /// </summary>
         private void saveBildfolgeOptions_KeyDown(object sender, KeyEventArgs e)
         {
+            if (e.KeyCode == Keys.Enter)
+            {
+                startSaving();
+            }
         }
 
 
 
         /// <summary>
-        /// KeyPreview is set, so these keys arrive here from any control. Enter runs the same
-        /// checks as the OK button.
+        /// KeyPreview is set, so these keys arrive here from any control.
         /// </summary>
         private void saveBildfolgeOptions_KeyUp(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Escape)
             {
                 this.DialogResult = DialogResult.Cancel;
-            }
-
-            if (e.KeyCode == Keys.Enter)
-            {
-                startSaving();
             }
         }
 

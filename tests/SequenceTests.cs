@@ -222,6 +222,97 @@ namespace Mikroskop.Tests
         }
 
         [Fact]
+        public void AnEveryFrameBmpSequenceWithATimeLimitRunsAndATimedSequenceAfterItKeepsItsInterval()
+        {
+            var form = Start(out string folder);
+            try
+            {
+                var timer = OpenSequenceWindow(form);
+                Configure(timer, folder, "Frame", 1, 0, 1, false);
+                timer.Close();
+                form.stackOptions.IsJpg = false;
+                form.stackOptions.IsBmp = true;
+                form.stackOptions.minutes = 0;
+                form.stackOptions.seconds = 0;
+                timer = OpenSequenceWindow(form);
+                timer.btnBildfolgeStart.PerformClick();
+                Assert.True(WaitFor(() => !timer.aufzeichnung_laeuft, 8000), "every-frame sequence ends after its time");
+                string[] frames = Names(folder);
+                Assert.True(frames.Length > 1, frames.Length + " frames");
+                Assert.Equal("Frame_0001.bmp", frames[0]);
+
+                // a timed sequence in the same window: the first image comes after a second
+                string timed = Path.Combine(folder, "timed");
+                Directory.CreateDirectory(timed);
+                Configure(timer, timed, "Takt", 1, 2, 0, false);
+                timer.btnBildfolgeStart.PerformClick();
+                TestApp.Pump(500);
+                Assert.Empty(Names(timed));
+                Assert.True(WaitFor(() => timer.IsDisposed, 8000));
+                Assert.Equal(new[] { "Takt_0001.bmp", "Takt_0002.bmp" }, Names(timed));
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
+        /// <summary>Opens the settings dialog, fills folder and prefix, runs the user's steps; an
+        /// exception they throw is returned and closes the dialog.</summary>
+        static Exception InSettings(ImageTimer timer, string folder, Action<saveBildfolgeOptions> steps)
+        {
+            Exception error = null;
+            TestApp.WhileDialog<saveBildfolgeOptions>(timer.btnEinstellungen.PerformClick, dlg =>
+            {
+                dlg.tbxOrdner.Text = folder;
+                dlg.tbxDateisuffix.Text = "Zahl";
+                try { steps(dlg); }
+                catch (Exception e) { error = e; dlg.Close(); }
+                return true;
+            });
+            return error;
+        }
+
+        static void Key(Form f, string on, Keys key) =>
+            typeof(Control).GetMethod(on, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { new KeyEventArgs(key) });
+
+        [Fact]
+        public void TheSequenceSettingsRefuseBadNumbersAndConfirmOnlyOnTheirOwnEnter()
+        {
+            var form = Start(out string folder);
+            try
+            {
+                var timer = OpenSequenceWindow(form);
+                var messages = new System.Collections.Generic.List<string>();
+                bool open = false;
+                Assert.Null(InSettings(timer, folder, dlg =>
+                {
+                    // pasted: a number too long and one that is no number
+                    dlg.tbxEndeNumberOfFrames.Text = "99999999999";
+                    messages.Add(AnswerMessageBox(Field<Button>(dlg, "btnOK").PerformClick, DialogResult.OK));
+                    dlg.tbxEndeNumberOfFrames.Text = "5";
+                    dlg.tbxIntervallSekunden.Text = "2s";
+                    messages.Add(AnswerMessageBox(Field<Button>(dlg, "btnOK").PerformClick, DialogResult.OK));
+                    dlg.tbxIntervallSekunden.Text = "2";
+                    // the release of an Enter pressed in a message box or the folder picker
+                    Key(dlg, "OnKeyUp", Keys.Enter);
+                    open = dlg.DialogResult == DialogResult.None;
+                    Key(dlg, "OnKeyDown", Keys.Enter);
+                }));
+                Assert.All(messages, Assert.NotNull);
+                Assert.True(open, "an Enter released here does not confirm");
+                Assert.Equal(folder, form.stackOptions.Verzeichnis);
+                Assert.Equal(2, form.stackOptions.seconds);
+                Assert.Equal(5, form.stackOptions.numberOfFrames);
+                timer.Close();
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
+        [Fact]
         public void SequenceFileNamesCarryPrefixTimeStampAndCounterAsChosen()
         {
             var o = new imageStack { Verzeichnis = "ordner", Praefix = "P" };
