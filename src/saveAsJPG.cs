@@ -156,16 +156,17 @@ namespace menu
 							mode = imageSize.isDisplay;
 						}
                         
-						// From this point the old file is gone, so any failure below leaves
-						// nothing at this path.
-						System.IO.File.Delete(pfad);
-
 						// The buffer is snapped only when live capture is not continuous, so the
-						// save below always reads a frame from ImageActiveBuffer.
+						// save below always reads a frame from ImageActiveBuffer. It is snapped
+						// before the old file is deleted, so a failed snap keeps the old file.
 						if (!ctrl.LiveCaptureContinuous)
 						{
 							ctrl.MemorySnapImage();
 						}
+
+						// From this point the old file is gone, so a failed write below leaves
+						// nothing at this path.
+						System.IO.File.Delete(pfad);
 						
 						if (rbtnSizeNormal.Checked)
 						{
@@ -205,12 +206,12 @@ namespace menu
 			}
 			else
 			{
-				if (!ctrl.LiveCaptureContinuous)
-				{
-					ctrl.MemorySnapImage();
-				}
 				try
 				{
+					if (!ctrl.LiveCaptureContinuous)
+					{
+						ctrl.MemorySnapImage();
+					}
 					imageSize mode;
 
 					if (rbtnSizeNormal.Checked)
@@ -267,12 +268,14 @@ namespace menu
 
 		private void btnVerzeichnis_Click(object sender, System.EventArgs e)
 		{
-			FolderBrowserDialog ofd = new FolderBrowserDialog();
-			ofd.SelectedPath = dir;
-
-			if (ofd.ShowDialog() == DialogResult.OK)
+			using (FolderBrowserDialog ofd = new FolderBrowserDialog())
 			{
-				tbxOrdner.Text = ofd.SelectedPath;
+				ofd.SelectedPath = dir;
+
+				if (ofd.ShowDialog() == DialogResult.OK)
+				{
+					tbxOrdner.Text = ofd.SelectedPath;
+				}
 			}
 		}
 

@@ -109,6 +109,40 @@ namespace Mikroskop.Tests
         }
 
         [Fact]
+        public void TheJpegDialogWarnsWhenTheCameraGivesNoImageForANewFile()
+        {
+            string dir = NewFolder();
+            TestApp.NewConfigFolder();
+            var form = TestApp.StartWithCamera(out _);
+            try
+            {
+                form.usedImageOptions.Verzeichnis = dir;
+                form.usedImageOptions.Direktaufnahme = false;
+                SetFormat(form.usedImageOptions, jpg: true);
+                Form box = null;
+                Exception error = null;
+                var shown = Answer(form.tsbtnEinzelbild_speichern.PerformClick, f => f is saveAsJPG, f =>
+                {
+                    if (error != null || form.icImagingControl1.Device == "")
+                        return;
+                    // the camera is gone while the dialog is open
+                    form.icImagingControl1.LiveCaptureContinuous = false;
+                    form.icImagingControl1.Device = "";
+                    try { box = AnswerMessage(Find<Button>(f, "btnOK").PerformClick, "No"); }
+                    catch (Exception e) { error = e; f.Close(); }
+                });
+                Assert.Null(error);
+                Assert.NotNull(box);
+                Assert.False(shown.Visible);
+                Assert.Empty(Directory.GetFiles(dir));
+            }
+            finally
+            {
+                form.Close();
+            }
+        }
+
+        [Fact]
         public void CopiesTheImageWithItsDrawingsToTheClipboard()
         {
             TestApp.NewConfigFolder();
