@@ -205,12 +205,14 @@ namespace menu {
         /// tbxOrdner_TextChanged, which updates direct save and subfolders.
         /// </summary>
         private void btnVerzeichnis_Click(object sender, System.EventArgs e) {
-            FolderBrowserDialog browseFolder = new FolderBrowserDialog();
-            browseFolder.Description = Res2.T121;
-            if (browseFolder.ShowDialog() == DialogResult.OK)
+            using (FolderBrowserDialog browseFolder = new FolderBrowserDialog())
             {
-                string folder = browseFolder.SelectedPath;
-                tbxOrdner.Text = folder;
+                browseFolder.Description = Res2.T121;
+                if (browseFolder.ShowDialog() == DialogResult.OK)
+                {
+                    string folder = browseFolder.SelectedPath;
+                    tbxOrdner.Text = folder;
+                }
             }
         }
 
@@ -541,21 +543,24 @@ namespace menu {
             DialogResult = DialogResult.Cancel;
         }
 
+        /// <summary>
+        /// Return runs the same validation as OK. It is taken on key down, so the release of a
+        /// Return that closed a message box or the folder browser does not run it again.
+        /// </summary>
         private void saveImageOptions_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e) {
+            if (e.KeyCode == Keys.Return)
+            {
+                confirmSetOptions();
+            }
         }
 
         /// <summary>
-        /// KeyPreview is on, so the form receives keys before the focused control. Return runs the
-        /// same validation as OK, and Escape cancels.
+        /// KeyPreview is on, so the form receives keys before the focused control. Escape cancels.
         /// </summary>
         private void saveImageOptions_KeyUp(object sender, System.Windows.Forms.KeyEventArgs e) {
             if (e.KeyCode == Keys.Escape)
             {
                 DialogResult = DialogResult.Cancel;
-            }
-            if (e.KeyCode == Keys.Return)
-            {
-                confirmSetOptions();
             }
         }
 

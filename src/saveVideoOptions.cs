@@ -165,11 +165,13 @@ namespace menu
 
         private void btnVerzeichnis_Click(object sender, EventArgs e)
         {
-            FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
-            folderBrowserDialog.Description = Res2.T1006;
-            if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
+            using (FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog())
             {
-                this.tbxOrdner.Text = folderBrowserDialog.SelectedPath;
+                folderBrowserDialog.Description = Res2.T1006;
+                if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
+                {
+                    this.tbxOrdner.Text = folderBrowserDialog.SelectedPath;
+                }
             }
         }
 
@@ -228,9 +230,6 @@ namespace menu
             }
 
 
-            // The folder is stored before the prefix check, so a rejected prefix still leaves the
-            // new Verzeichnis in options.
-            this.options.Verzeichnis = this.tbxOrdner.Text;
             // Direct recording needs a prefix, so an empty one becomes "Video".
             if ((this.cbxDirektSpeichern.Checked) && this.tbxDateisuffix.Text == "")
             {
@@ -270,6 +269,9 @@ namespace menu
                 // An empty prefix is stored as null, which the constructor treats as no prefix.
                 this.options.Praefix = null;
             }
+            // The folder is stored only after the prefix check, so a rejected prefix leaves
+            // options unchanged.
+            this.options.Verzeichnis = this.tbxOrdner.Text;
 
             if (this.cbxMikroskopname.Checked)
             {
