@@ -317,7 +317,7 @@ namespace menu
                         int Zahl;
                         if (!int.TryParse(Zahlenfeld.Text, System.Globalization.NumberStyles.None, null, out Zahl))
                         {
-                            MessageBox.Show(Form1.textDeEn("Bitte geben Sie eine ganze Zahl ein.", "Please enter a whole number."), Form1.textDeEn("Ungültige Zahl", "Invalid number"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
+                            MessageBox.Show(Form1.textDeEn("Bitte geben Sie eine gültige Zahl ein.", "Please enter a valid number."), Form1.textDeEn("Ungültige Zahl", "Invalid number"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
                             this.tabControl1.SelectedTab = this.tabPage3;
                             Zahlenfeld.Focus();
                             return;
