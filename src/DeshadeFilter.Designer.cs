@@ -145,7 +145,6 @@ namespace menu
                         return true;
                     }
                     // now actual transformation
-                    string format = myVideoFormat;
                     int ppl = myPPL;
                     byte* srcPtr = src.Ptr;
                     byte* dstPtr = dest.Ptr;

@@ -658,8 +658,8 @@ namespace menu
                 // The last item of a fixed format list is the ROI slot (a list of the device's own
                 // formats has none). If it was renamed for an ROI, it is reset to T5 and ROI mode
                 // is turned off.
-                if (cbxFormat.Items.Count > 0 && (string)cbxFormat.Items[cbxFormat.Items.Count - 1] != Res2.T5
-                    && !Array.Exists(icImagingControl1.VideoFormats, vf => (string)vf == (string)cbxFormat.Items[cbxFormat.Items.Count - 1]))
+                string lastFormat = cbxFormat.Items.Count > 0 ? (string)cbxFormat.Items[cbxFormat.Items.Count - 1] : Res2.T5;
+                if (lastFormat != Res2.T5 && !Array.Exists(icImagingControl1.VideoFormats, vf => (string)vf == lastFormat))
                 {
                     cbxFormat.Items[cbxFormat.Items.Count - 1] = Res2.T5;
                     MeasureDisplay.ROIMode = false;

@@ -318,7 +318,8 @@ internal class ImageTimer : Form
 				// Expected image count is the total duration divided by the interval, both in
 				// seconds. Example: 10 min at 30 s gives 20 images. Every-frame mode (0 s) saves one
 				// image per frame, so there it is the duration times the frame rate.
-				num = ((num2 > 0) ? ((imgStack.numberOfMinutes * 60 + imgStack.numberOfSeconds) / num2) : ((int)((imgStack.numberOfMinutes * 60 + imgStack.numberOfSeconds) * hauptFenster.icImagingControl1.DeviceFrameRate)));
+				int duration = imgStack.numberOfMinutes * 60 + imgStack.numberOfSeconds;
+				num = (num2 > 0) ? duration / num2 : (int)(duration * hauptFenster.icImagingControl1.DeviceFrameRate);
 			}
 			int imageWidth = hauptFenster.icImagingControl1.ImageWidth;
 			int imageHeight = hauptFenster.icImagingControl1.ImageHeight;
