@@ -266,6 +266,7 @@ public class cfgMicroscope : System.Windows.Forms.Form{
                     }
                     helper.lenses.Add(dialog.newObjective);
                 }
+                dialog.Dispose();
             }
             else
             {
@@ -303,8 +304,15 @@ public class cfgMicroscope : System.Windows.Forms.Form{
             }
            
 
-            //neue elemente im bildschrim anzeigen
-            this.openElements();
+            //neue elemente im bildschrim anzeigen; ohne Auswahl (kein Objektiv als letztes markiert) ausblenden
+            if (this.lstObjectives.SelectedIndex != -1)
+            {
+                this.openElements();
+            }
+            else
+            {
+                this.closeElements();
+            }
         }
         else
         {
@@ -381,7 +389,7 @@ public class cfgMicroscope : System.Windows.Forms.Form{
         this.lstObjectives.Items.Clear();
         for (int i = 0; i < helper.lenses.Count; i++)
         {
-            this.lstObjectives.Items.Insert(i, helper.lenses[i]);
+            this.lstObjectives.Items.Insert(i, helper.lenses[i].ToString().Replace(',', '.'));
         }
 
 
@@ -554,7 +562,7 @@ public class cfgMicroscope : System.Windows.Forms.Form{
         {
             // After the rebuild nothing is selected, so the remove button stays off until a row is
             // picked again.
-            this.lstZusatz.Items.Insert(i, helper.intermediateFactors[i]);
+            this.lstZusatz.Items.Insert(i, helper.intermediateFactors[i].ToString().Replace(',', '.'));
         }
         this.btnZusatzEntfernen.Enabled = false;
     }

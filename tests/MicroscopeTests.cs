@@ -57,6 +57,7 @@ namespace Mikroskop.Tests
                 string asked = null;
                 bool okWithUsedDescription = true;
                 int afterCancel = -1;
+                bool? deleteAfterCancel = null;
                 TestApp.WhileDialog<cfgMicroscope>(Item(form, "neuToolStripMenuItem").PerformClick, dlg =>
                 {
                     if (asked != null) return false;   // the timer ticks again while the question is open
@@ -79,6 +80,11 @@ namespace Mikroskop.Tests
                         okWithUsedDescription = Find<Button>(q, "btnOK").Enabled;
                         q.CancelButton.PerformClick();
                     });
+                    // with the last added lens deleted, Cancel leaves no row chosen and nothing to delete
+                    AddObjective(dlg, "20x");
+                    Find<Button>(dlg, "btnDelObjective").PerformClick();
+                    AddObjective(dlg, "10x", q => q.CancelButton.PerformClick());
+                    deleteAfterCancel = Find<Button>(dlg, "btnDelObjective").Enabled;
                     Find<TextBox>(dlg, "txtZusatz").Text = "1";
                     Find<Button>(dlg, "btnZusatz").PerformClick();
                     Find<Button>(dlg, "btnSpeichern").PerformClick();
@@ -88,6 +94,7 @@ namespace Mikroskop.Tests
                 Assert.Equal(1, afterCancel);
                 Assert.EndsWith("(10x)", asked);
                 Assert.False(okWithUsedDescription);
+                Assert.False(deleteAfterCancel);
                 var scope = (Microscope)form.Microscopes[0];
                 Assert.Equal(new[] { null, "PL" }, scope.lenses.Cast<ObjectiveLens>().Select(l => l.Description).OrderBy(d => d));
                 Assert.All(scope.lenses.Cast<ObjectiveLens>(), l => Assert.Equal(10, l.Magnification));
