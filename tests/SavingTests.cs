@@ -441,13 +441,35 @@ namespace Mikroskop.Tests
         /// <summary>Answers the program's file dialog with a full path.</summary>
         static void AnswerFile(Action action, string path)
         {
+            bool ready = false;
             var seen = Answer(action, f => f.GetType().Name == "DialogForm", f =>
             {
+                // Mono's dialog fills its list, then draws the thumbnails, on threads that wait for the
+                // UI thread: an answer before both are done deadlocks, so it waits a tick after they are
+                bool done = FileListDone(f);
+                if (!ready || !done)
+                {
+                    ready = done;
+                    return;
+                }
                 var name = f.Controls.OfType<ComboBox>().Single(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle == ComboBoxStyle.DropDown);
                 name.Text = path;
                 ((Button)f.AcceptButton).PerformClick();
             });
             Assert.NotNull(seen);
+        }
+
+        static bool FileListDone(Form dialog)
+        {
+            const BindingFlags all = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+            object owner = dialog.GetType().GetField("owner", all).GetValue(dialog);
+            object vfs = typeof(FileDialog).GetField("vfs", all).GetValue(owner);
+            var worker = (System.Threading.Thread)vfs.GetType().GetField("worker", all).GetValue(vfs);
+            return (worker == null || !worker.IsAlive) && dialog.Controls.OfType<ListView>().Single().Items.Cast<ListViewItem>().All(item =>
+            {
+                object entry = item.GetType().GetProperty("FSEntry", all).GetValue(item);
+                return !(bool)entry.GetType().GetMethod("IsImageFile", all).Invoke(entry, null) || entry.GetType().GetProperty("Image", all).GetValue(entry) != null;
+            });
         }
 
         /// <summary>Answers a message box with the button of that text.</summary>
