@@ -442,12 +442,14 @@ namespace Mikroskop.Tests
         static void AnswerFile(Action action, string path)
         {
             bool ready = false;
+            int waited = 0;
             var seen = Answer(action, f => f.GetType().Name == "DialogForm", f =>
             {
                 // Mono's dialog fills its list, then draws the thumbnails, on threads that wait for the
                 // UI thread: an answer before both are done deadlocks, so it waits a tick after they are
+                // (a picture that cannot be read gets no thumbnail: then it answers after five seconds)
                 bool done = FileListDone(f);
-                if (!ready || !done)
+                if ((!ready || !done) && waited++ < 50)
                 {
                     ready = done;
                     return;
